@@ -1,0 +1,11 @@
+using System.Data;
+
+namespace Obmeno.DeliveryOrder.Models
+{
+    public class WarehouseDocument
+    {
+        public WarehouseDocument(DataSet dataset)
+        {
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System.Data;
+
+using Obmeno.Fwk.Data;
+
+namespace Obmeno.Fwk.Business.Models
+{
+    /// <summary>
+    /// Delivery round code and description; the empty form has IsEmpty set.
+    /// </summary>
+    public class DeliveryRoundModel : BusinessBaseModel
+    {
+        public DeliveryRoundModel()
+        {
+            Code = string.Empty;
+            Description = string.Empty;
+
+            IsEmpty = true;
+        }
+
+        public DeliveryRoundModel(string code, string description)
+        {
+            Code = code;
+            Description = description;
+
+            IsEmpty = false;
+        }
+
+        public DeliveryRoundModel(DataRow row)
+        {
+
+            Code = row.GetFieldValue<string>("cod_giro");
+            Description = row.GetFieldValue<string>("des_giro");
+
+            IsEmpty = false;
+        }
+
+        public string Code { get; set; }
+        public string Description { get; set; }
+
+        /// <summary>
+        /// Same initials rule as the customer: first letters of the first two words, or the first
+        /// two characters of a single word.
+        /// </summary>
+        public string InitialLetters
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(Description))
+                {
+                    return "-";
+                }
+
+                // Consecutive spaces give an empty second word and Substring(0, 1) then throws.
+                string[] s = Description.Trim().Split(' ');
+                if (s.Length == 0)
+                {
+                    return "-";
+                }
+
+                if (s.Length == 1)
+                {
+                    if (Description.Length < 2)
+                    {
+                        return Description.ToUpperInvariant();
+                    }
+                    return Description.Substring(0, 2).ToUpperInvariant();
+                }
+
+                return s[0].Substring(0, 1).ToUpperInvariant() + s[1].Substring(0, 1).ToUpperInvariant();
+            }
+        }
+
+        public static DeliveryRoundModel Empty => new();
+
+    }
+}

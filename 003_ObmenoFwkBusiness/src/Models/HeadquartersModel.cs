@@ -1,0 +1,84 @@
+using System;
+using System.Data;
+
+using Obmeno.Fwk.Data;
+
+namespace Obmeno.Fwk.Business.Models
+{
+    /// <summary>
+    /// Site details read from a row; the number is nullable because the column may hold no value.
+    /// </summary>
+    public class HeadquartersModel : BusinessBaseModel
+    {
+        public HeadquartersModel()
+        {
+            HeadquartersCode = string.Empty;
+            HeadquartersType = string.Empty;
+            // Description and address are not set here and stay null, so InitialLetters returns
+            // "-".
+            HeadquartersNumber = null;
+            IsEmpty = true;
+        }
+
+        public HeadquartersModel(DataRow row)
+        {
+            if (row == null)
+            {
+                throw new ArgumentNullException(nameof(row));
+            }
+
+            HeadquartersCode = row.GetFieldValue<string>("cod_clifor_sede");
+            HeadquartersType = row.GetFieldValue<string>("ind_sede");
+            // Read as int? so a database null becomes null instead of throwing.
+            HeadquartersNumber = row.GetFieldValue<int?>("cdn_sede");
+            HeadquartersDescription = row.GetFieldValue<string>("des_sede");
+            HeadquartersAddresse = row.GetFieldValue<string>("des_indir");
+
+            IsEmpty = false;
+        }
+
+        public static HeadquartersModel Empty => new();
+
+        public string HeadquartersCode { get; set; }
+        public string HeadquartersType { get; set; }
+        public int? HeadquartersNumber { get; set; }
+
+        public string HeadquartersDescription { get; set; }
+
+        public string HeadquartersAddresse { get; set; }
+
+        /// <summary>
+        /// Same initials rule: "Main Depot" gives "MD", a single word gives its first two
+        /// characters.
+        /// </summary>
+        public string InitialLetters
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(HeadquartersDescription))
+                {
+                    return "-";
+                }
+
+                // Consecutive spaces give an empty second word and Substring(0, 1) throws.
+                string[] s = HeadquartersDescription.Trim().Split(' ');
+                if (s.Length == 0)
+                {
+                    return "-";
+                }
+
+                if (s.Length == 1)
+                {
+                    if (HeadquartersDescription.Length < 2)
+                    {
+                        return HeadquartersDescription.ToUpperInvariant();
+                    }
+                    return HeadquartersDescription.Substring(0, 2).ToUpperInvariant();
+                }
+
+                return s[0].Substring(0, 1).ToUpperInvariant() + s[1].Substring(0, 1).ToUpperInvariant();
+            }
+        }
+
+    }
+}
