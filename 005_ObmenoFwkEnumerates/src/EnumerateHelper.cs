@@ -14,7 +14,7 @@ namespace Obmeno.Fwk.Enumerates
         /// Returns the first Description text, or the member name when there is none. A null
         /// argument returns null.
         /// </summary>
-        public static string GetDescription(Enum value)
+        public static string GetDescription(this Enum value)
         {
             if (value == null)
             {
@@ -37,7 +37,7 @@ namespace Obmeno.Fwk.Enumerates
         /// ascending value order. Otherwise the trimmed code is matched case-insensitively against
         /// each member's code.
         /// </summary>
-        public static T GetValue<T>(string description)
+        public static T GetValue<T>(this string description)
         {
             if(string.IsNullOrEmpty(description))
             {
