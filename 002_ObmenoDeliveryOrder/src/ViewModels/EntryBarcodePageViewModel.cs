@@ -30,7 +30,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 {
                     // DialogResult is set before the pop so the caller reads the choice once the
                     // modal closes.
-                    DialogResult = DialogResultType.OK;
+                    DialogResult = DialogResultType.Ok;
                     _page.Navigation.PopModalAsync();
                 },
                 canExecute: () =>

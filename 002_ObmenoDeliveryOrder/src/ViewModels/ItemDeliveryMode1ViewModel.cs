@@ -85,7 +85,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
         public void Initialize(CustomerOrderHeaderModel header, CustomerOrderDetailModel detail)
         {
-            _viewMode = ViewModeType.Customer;
+            _viewMode = ViewModeType.ByCustomer;
 
             HeaderCustomer = header;
             DetailCustomer = detail;
@@ -114,7 +114,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
         public void Initialize(ItemOrderHeaderModel header, ItemOrderDetailModel detail)
         {
-            _viewMode = ViewModeType.Item;
+            _viewMode = ViewModeType.ByItem;
 
             HeaderItem = header;
             DetailItem = detail;
@@ -150,24 +150,24 @@ namespace Obmeno.DeliveryOrder.ViewModels
         {
             switch (_viewMode)
             {
-                case ViewModeType.Customer:
+                case ViewModeType.ByCustomer:
                     // 1° Controllo Quantità disponibili
                     if (!await IsValidRowByCustomer(barcode))
                     {
                         // The mode is read a second time here because IsValidRowByCustomer returns
-                        // false both for a bad barcode and for low stock. With NotControl a null
+                        // false both for a bad barcode and for low stock. With None a null
                         // or empty barcode falls through to BarcodeReceivedByCustomer, which then
                         // reads barcode.BarcodeString.
                         switch (HeaderCustomer.CheckExistQuantityMode)
                         {
-                            case DetailCheckExistQuantityModeType.NotControl:
+                            case DetailCheckExistQuantityModeType.None:
                                 break;
-                            case DetailCheckExistQuantityModeType.ShowTopMessage:
+                            case DetailCheckExistQuantityModeType.Blocking:
                                 // ValidationReason was set by IsValidRowByCustomer just before, so
                                 // the alert shows the reason for that particular failure.
                                 await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Ok");
                                 return false;
-                            case DetailCheckExistQuantityModeType.AskToAdd:
+                            case DetailCheckExistQuantityModeType.NotBlocking:
                                 // DisplayAlert with two buttons returns true for "Si". Only that
                                 // answer lets the scan go on to registration despite low stock.
                                 if (!await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Si", "No"))
@@ -193,7 +193,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                         return false;
                     }
                     break;
-                case ViewModeType.Item:
+                case ViewModeType.ByItem:
                     // 1° Controllo Quantità disponibili
                     if (!await IsValidRowByItem(barcode))
                     {
@@ -201,12 +201,12 @@ namespace Obmeno.DeliveryOrder.ViewModels
                         // this view the header is the item and the detail is the order row.
                         switch (HeaderItem.CheckExistQuantityMode)
                         {
-                            case DetailCheckExistQuantityModeType.NotControl:
+                            case DetailCheckExistQuantityModeType.None:
                                 break;
-                            case DetailCheckExistQuantityModeType.ShowTopMessage:
+                            case DetailCheckExistQuantityModeType.Blocking:
                                 await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Ok");
                                 return false;
-                            case DetailCheckExistQuantityModeType.AskToAdd:
+                            case DetailCheckExistQuantityModeType.NotBlocking:
                                 if (!await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Si", "No"))
                                 {
                                     return false;
@@ -257,21 +257,21 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 // 2° controllo: se impostazione non controlla, restituisco True senza fare i successivi controlli
                 switch (HeaderCustomer.CheckExistQuantityMode)
                 {
-                    case DetailCheckExistQuantityModeType.NotControl:
+                    case DetailCheckExistQuantityModeType.None:
                         ValidationReason = string.Empty;
                         return true;
-                    case DetailCheckExistQuantityModeType.ShowTopMessage:
+                    case DetailCheckExistQuantityModeType.Blocking:
                         var availableItem = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
                         if (!availableItem.IsAvailableQuantity())
                         {
                             ValidationReason = "Quantità disponibile non sufficiente.";
                             // The alert is not shown here. ProcessBarcode shows it, with "Ok" only
-                            // for ShowTopMessage or with "Si"/"No" for AskToAdd, which is why the
-                            // AskToAdd text ends with a question.
+                            // for Blocking or with "Si"/"No" for NotBlocking, which is why the
+                            // NotBlocking text ends with a question.
                             return false;
                         }
                         break;
-                    case DetailCheckExistQuantityModeType.AskToAdd:
+                    case DetailCheckExistQuantityModeType.NotBlocking:
                         availableItem = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
                         if (!availableItem.IsAvailableQuantity())
                         {
@@ -322,10 +322,10 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 // 2° controllo: se impostazione non controlla, restituisco True senza fare i successivi controlli
                 switch (HeaderItem.CheckExistQuantityMode)
                 {
-                    case DetailCheckExistQuantityModeType.NotControl:
+                    case DetailCheckExistQuantityModeType.None:
                         ValidationReason = string.Empty;
                         return true;
-                    case DetailCheckExistQuantityModeType.ShowTopMessage:
+                    case DetailCheckExistQuantityModeType.Blocking:
                         var availableItem = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
                         if (!availableItem.IsAvailableQuantity())
                         {
@@ -333,7 +333,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                             return false;
                         }
                         break;
-                    case DetailCheckExistQuantityModeType.AskToAdd:
+                    case DetailCheckExistQuantityModeType.NotBlocking:
                         availableItem = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
                         if (!availableItem.IsAvailableQuantity())
                         {
@@ -466,7 +466,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                     // Only a confirmed entry is processed. The typed barcode then goes through the
                     // same ProcessBarcode checks as a scanned one, and its boolean result is
                     // ignored.
-                    if (page.ViewModel.DialogResult == DialogResultType.Yes)
+                    if (page.ViewModel.DialogResult == DialogResultType.Ok)
                     {
                         EntryBarcode = page.ViewModel.Barcode;
                         await ProcessBarcode(EntryBarcode);

@@ -5,6 +5,8 @@ using Obmeno.DeliveryOrder.Models.Item;
 using Obmeno.DeliveryOrder.Views;
 using Obmeno.Fwk.Business.Barcodes;
 using Obmeno.Fwk.Business.Models;
+using GoodsQuantity = Obmeno.Fwk.Business.Models.GoodsQuantity;
+using WarehouseItemUmModel = Obmeno.Fwk.Business.Models.WarehouseItemUmModel;
 using Obmeno.Fwk.Enumerates;
 using System;
 using System.Collections.ObjectModel;
@@ -70,7 +72,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
 		public void Initialize(CustomerOrderHeaderModel header, CustomerOrderDetailModel detail)
 		{
-			_viewMode = ViewModeType.Delivery;
+			_viewMode = ViewModeType.ByCustomer;
 			IsInitializing = true;
 			Header1 = header;
 			Detail1 = detail;            
@@ -110,7 +112,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
 		public void Initialize(ItemOrderHeaderModel header, ItemOrderDetailModel detail)
 		{
-			_viewMode = ViewModeType.Item;
+			_viewMode = ViewModeType.ByItem;
 			IsInitializing = true;
 			Header2 = header;
 			Detail2 = detail;
@@ -151,12 +153,12 @@ namespace Obmeno.DeliveryOrder.ViewModels
 				IsLoading = true;
 				switch (_viewMode)
 				{
-					case ViewModeType.Delivery:
+					case ViewModeType.ByCustomer:
 						// Loads the item's units of measure, used by the conversion checks. Before
 						// this finishes, Ums is empty and conversion stays disabled.
 						Ums = await App.CompanyService.GetUmsByItemAsync(Detail1.WarehouseItemCode);
 						break;
-					case ViewModeType.Item:
+					case ViewModeType.ByItem:
 						Ums = await App.CompanyService.GetUmsByItemAsync(Header2.WarehouseItemCode);
 						break;
 				}
@@ -251,7 +253,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
 		/// <summary>
 		/// Returns false with ValidationReason set. The caller decides from CheckExistQuantityMode
-		/// whether that blocks or only asks the user. The Warning text is worded as a question for
+		/// whether that blocks or only asks the user. The NotBlocking text is worded as a question for
 		/// the Yes/No dialog.
 		/// </summary>
 		public async Task<bool> IsValidRowByCustomer(string barcode, decimal goodsQuantity, string umCode, decimal net, int pieces, int parcels, int pallets)
@@ -276,10 +278,10 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
 			switch (Header1.CheckExistQuantityMode)
 			{
-				case DetailCheckExistQuantityModeType.Avoid:
+				case DetailCheckExistQuantityModeType.None:
 					ValidationReason = string.Empty;
 					break;
-				case DetailCheckExistQuantityModeType.Error:
+				case DetailCheckExistQuantityModeType.Blocking:
 					var data = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
 					if (!data.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
 					{
@@ -288,7 +290,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					}
 
 					break;
-				case DetailCheckExistQuantityModeType.Warning:
+				case DetailCheckExistQuantityModeType.NotBlocking:
 					var data1 = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
 					if (!data1.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
 					{
@@ -329,10 +331,10 @@ namespace Obmeno.DeliveryOrder.ViewModels
 			}
 			switch (Header2.CheckExistQuantityMode)
 			{
-				case DetailCheckExistQuantityModeType.Avoid:
+				case DetailCheckExistQuantityModeType.None:
 					ValidationReason = string.Empty;
 					break;
-				case DetailCheckExistQuantityModeType.Error:
+				case DetailCheckExistQuantityModeType.Blocking:
 					var data = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
 					if (!data.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
 					{
@@ -341,7 +343,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					}
 
 					break;
-				case DetailCheckExistQuantityModeType.Warning:
+				case DetailCheckExistQuantityModeType.NotBlocking:
 					var data1 = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
 					if (!data1.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
 					{
@@ -397,13 +399,13 @@ namespace Obmeno.DeliveryOrder.ViewModels
 				case AverageWeightModeType.Nothing:
 					str = " no | 0,00";
 					break;
-				case AverageWeightModeType.Piece:
+				case AverageWeightModeType.ByPieces:
 					str = $" per pezzo | {AverageNet:N2}";
 					break;
-				case AverageWeightModeType.Package:
+				case AverageWeightModeType.ByParcel:
 					str = $" per collo | {AverageNet:N2}";
 					break;
-				case AverageWeightModeType.Pallet:
+				case AverageWeightModeType.ByPallets:
 					str = $" per pallet| {AverageNet:N2}";
 					break;
 				default:
@@ -426,17 +428,17 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					IsPiecesEnabled = true;
 					IsNetEnabled = true;
 					break;
-				case AverageWeightModeType.Piece:
+				case AverageWeightModeType.ByPieces:
 					IsParcelsEnabled = true;
 					IsPiecesEnabled = true;
 					IsNetEnabled = false;
 					break;
-				case AverageWeightModeType.Package:
+				case AverageWeightModeType.ByParcel:
 					IsParcelsEnabled = true;
 					IsPiecesEnabled = false;
 					IsNetEnabled = false;
 					break;
-				case AverageWeightModeType.Pallet:
+				case AverageWeightModeType.ByPallets:
 					IsParcelsEnabled = true;
 					IsPiecesEnabled = true;
 					IsNetEnabled = false;
@@ -486,9 +488,9 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					Pieces = quantityByConversions.Pieces;
 					Parcels = quantityByConversions.Parcels;
 					break;
-				case AverageWeightModeType.Piece:
-				case AverageWeightModeType.Package:
-				case AverageWeightModeType.Pallet:
+				case AverageWeightModeType.ByPieces:
+				case AverageWeightModeType.ByParcel:
+				case AverageWeightModeType.ByPallets:
 					return;
 			}
 		}
@@ -529,17 +531,17 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					Parcels = quantityByConversions.Parcels;
 					Net = quantityByConversions.Net;
 					break;
-				case AverageWeightModeType.Piece:
+				case AverageWeightModeType.ByPieces:
 					Net = AverageNet * Pieces;
 					break;
 				// Package mode multiplies by parcels, not pieces, so a change in pieces leaves net
 				// unchanged.
-				case AverageWeightModeType.Package:
+				case AverageWeightModeType.ByParcel:
 					Net = AverageNet * Parcels;
 					break;
 				// In Pallet mode pieces and parcels are editable, but nothing is recalculated from
 				// them.
-				case AverageWeightModeType.Pallet:
+				case AverageWeightModeType.ByPallets:
 					return;
 			}
 		}
@@ -580,14 +582,14 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					Pieces = quantityByConversions.Pieces;
 					Net = quantityByConversions.Net;
 					break;
-				case AverageWeightModeType.Piece:
+				case AverageWeightModeType.ByPieces:
 					Net = AverageNet * Pieces;
 					break;
-				case AverageWeightModeType.Package:
+				case AverageWeightModeType.ByParcel:
 					Pieces = Parcels * BarcodeInfo.AveragePieces;
 					Net = AverageNet * Parcels;
 					break;
-				case AverageWeightModeType.Pallet:
+				case AverageWeightModeType.ByPallets:
 					return;
 			}
 		}
@@ -683,7 +685,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 			{
 				switch (_viewMode)
 				{
-					case ViewModeType.Delivery:
+					case ViewModeType.ByCustomer:
 						Guid deliveryGuid = Detail1.DeliveryGuid;
 						Guid orderGuid = Detail1.OrderGuid;
 						Guid orderRowGuid = Detail1.OrderRowGuid;
@@ -697,17 +699,17 @@ namespace Obmeno.DeliveryOrder.ViewModels
 						decimal quantity = GetQuantity(calculateFieldName, net, pieces, parcels, 0);
 						if (!await IsValidRowByCustomer(barcode, quantity, um, net, pieces, parcels, 0))
 						{
-							// Error mode stops here. Warning mode continues only when the user
+							// Blocking mode stops here. NotBlocking mode continues only when the user
 							// answers yes. A failure on barcode, quantity or unit yields a reason,
-							// so in Avoid mode the row is still sent.
+							// so in None mode the row is still sent.
 							switch (Header1.CheckExistQuantityMode)
 							{
-								case DetailCheckExistQuantityModeType.Avoid:
+								case DetailCheckExistQuantityModeType.None:
 									break;
-								case DetailCheckExistQuantityModeType.Error:
+								case DetailCheckExistQuantityModeType.Blocking:
 									await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Ok");
 									return;
-								case DetailCheckExistQuantityModeType.Warning:
+								case DetailCheckExistQuantityModeType.NotBlocking:
 									if (!await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Si", "No"))
 									{
 										return;
@@ -748,7 +750,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 						// next scan sets dark green.
 						DeliveryStatusColor = Color.DarkRed;
                         break;
-					case ViewModeType.Item:
+					case ViewModeType.ByItem:
 						Guid deliveryGuid1 = Detail2.DeliveryGuid;
 						Guid orderGuid1 = Detail2.OrderGuid;
 						Guid orderRowGuid1 = Detail2.OrderRowGuid;
@@ -763,12 +765,12 @@ namespace Obmeno.DeliveryOrder.ViewModels
 						{
 							switch (Header2.CheckExistQuantityMode)
 							{
-								case DetailCheckExistQuantityModeType.Avoid:
+								case DetailCheckExistQuantityModeType.None:
 									break;
-								case DetailCheckExistQuantityModeType.Error:
+								case DetailCheckExistQuantityModeType.Blocking:
 									await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Ok");
 									return;
-								case DetailCheckExistQuantityModeType.Warning:
+								case DetailCheckExistQuantityModeType.NotBlocking:
 									if (!await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Si", "No"))
 									{
 										return;

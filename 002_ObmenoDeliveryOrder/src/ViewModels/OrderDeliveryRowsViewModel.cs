@@ -3,6 +3,7 @@ using Obmeno.DeliveryOrder.Models;
 using Obmeno.DeliveryOrder.Models.Customer;
 using Obmeno.DeliveryOrder.Models.Item;
 using Obmeno.Fwk.Business.Models;
+using GoodsQuantity = Obmeno.Fwk.Business.Models.GoodsQuantity;
 using Obmeno.Fwk.Enumerates;
 using System;
 using System.Collections.ObjectModel;
@@ -255,7 +256,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
         {
             // Only the "by Customer" pair is set here; _header2 and _detail2 are left untouched.
             // Read picks the branch from _viewMode, so Initialize must run before Read.
-            _viewMode = ViewModeType.CustomerOrder;
+            _viewMode = ViewModeType.ByCustomer;
             _header1 = header;
             _detail1 = detail;
         }
@@ -269,7 +270,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
         {
             // In this mode the item data comes from the header, and the delivery keys come from
             // the detail.
-            _viewMode = ViewModeType.ItemOrder;
+            _viewMode = ViewModeType.ByItem;
             _header2 = header;
             _detail2 = detail;
         }
@@ -290,7 +291,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 // reloaded. Any value not handled here has the same effect.
                 switch (_viewMode)
                 {
-                    case ViewModeType.CustomerOrder:
+                    case ViewModeType.ByCustomer:
                         {
                             WarehouseItemCode = _detail1.WarehouseItemCode;
                             WarehouseItemDescription = _detail1.WarehouseItemDescription;
@@ -302,7 +303,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                         }
                         break;
 
-                    case ViewModeType.ItemOrder:
+                    case ViewModeType.ByItem:
                         {
                             // In "by Item" mode the item code, description and unit of measure are
                             // read from _header2, not from the detail row.
@@ -354,7 +355,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 // Aggiorno la listview
                 switch (_viewMode)
                 {
-                    case ViewModeType.CustomerOrder:
+                    case ViewModeType.ByCustomer:
                         {
                             WarehouseItemCode = _detail1.WarehouseItemCode;
                             WarehouseItemDescription = _detail1.WarehouseItemDescription;
@@ -364,7 +365,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                         }
                         break;
 
-                    case ViewModeType.ItemOrder:
+                    case ViewModeType.ByItem:
                         {
                             WarehouseItemCode = _header2.WarehouseItemCode;
                             WarehouseItemDescription = _header2.WarehouseItemDescription;

@@ -6,6 +6,7 @@ using Obmeno.DeliveryOrder.Views.Customer;
 using Obmeno.DeliveryOrder.Views.Item;
 using Obmeno.DeliveryOrder.Views.ShelfManager;
 using Obmeno.Fwk.Business.Models;
+using WarehouseModel = Obmeno.Fwk.Business.Models.WarehouseModel;
 using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
@@ -323,8 +324,9 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 _viewModel.IsBusy = true;
 
                 // Here the page is pushed before IsBusy is cleared, because this page loads
-                // nothing in advance.
+                // its settings in the background (Initialize is not awaited).
                 var page = new OrdersDeliveryModeUserSettingsView();
+                page.Initialize();
                 await Application.Current.MainPage.Navigation.PushAsync(page, true);
 
                 _viewModel.IsBusy = false;

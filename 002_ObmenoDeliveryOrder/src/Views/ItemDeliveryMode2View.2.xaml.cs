@@ -9,16 +9,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Obmeno.DeliveryOrder.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ItemDeliveryMode2View : ContentPage, ISupportBarcodeReader
     {
-        #region Init
-        public ItemDeliveryMode2View()
-        {
-            InitializeComponent();
-        }
-        #endregion
-
         #region Layout
         /// <summary>
         /// Builds the page in code. Row indexes refer to the 15 fixed-height rows defined below, so
@@ -27,9 +19,9 @@ namespace Obmeno.DeliveryOrder.Views
         private void InitializeComponent()
         {
             var resources = new ResourceDictionary();
-            resources.Add("Height", CreateOnPlatform(32d, "45", "36", "32"));
-            resources.Add("MinimumHeight", CreateOnPlatform(33d, "28", "28", "33"));
-            resources.Add("Spacing", CreateOnPlatform(10d, "10", "10", "10"));
+            resources.Add("Height", (double)CreateOnPlatform(32d, "45", "36", "32"));
+            resources.Add("MinimumHeight", (double)CreateOnPlatform(33d, "28", "28", "33"));
+            resources.Add("Spacing", (double)CreateOnPlatform(10d, "10", "10", "10"));
             resources.Add("ButtonWidth", new GridLength(58));
             resources.Add("CustomRadNumericInput_ControlTemplate", new ControlTemplate(LoadNumericInputTemplate));
             Resources = resources;
@@ -285,6 +277,15 @@ namespace Obmeno.DeliveryOrder.Views
             onPlatform.Platforms.Add(new On { Platform = new List<string> { Device.iOS }, Value = iosValue });
             onPlatform.Platforms.Add(new On { Platform = new List<string> { Device.UWP }, Value = uwpValue });
             return onPlatform;
+        }
+
+        /// <summary>
+        /// Builds the numeric input's template; the page is the parent whose resources the
+        /// template looks up.
+        /// </summary>
+        private object LoadNumericInputTemplate()
+        {
+            return new NumericEntryDesignTemplate { parentValues = new object[] { this } }.LoadDataTemplate();
         }
         #endregion
     }

@@ -9,11 +9,12 @@ using Xamarin.Forms.Xaml;
 
 namespace Obmeno.DeliveryOrder.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ItemDeliveryMode2View : ContentPage, ISupportBarcodeReader
     {
         private sealed partial class NumericEntryDesignTemplate
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var resources = new ResourceDictionary();

@@ -84,7 +84,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
          ConfirmCommand = new Command(() =>
          {
             // Set before navigating back so the caller sees OK after the pop.
-            DialogResult = DialogResultType.OK;
+            DialogResult = DialogResultType.Ok;
 
             CustomerUserFilterDetailModel filterParams = GetFilterParams();
 

@@ -272,14 +272,14 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                 switch (this.Header.CheckExistQuantityMode)
                 {
                     // Nessun controllo.
-                    case DetailCheckExistQuantityModeType.NoCheck:
+                    case DetailCheckExistQuantityModeType.None:
                         {
                             this.ValidationReason = string.Empty;
                             break;
                         }
 
                     // Controllo bloccante della quantità disponibile.
-                    case DetailCheckExistQuantityModeType.BlockingCheck:
+                    case DetailCheckExistQuantityModeType.Blocking:
                         {
                             // Verifica se la quantità disponibile per il codice a barre è sufficiente.
                             var hasRow = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
@@ -294,7 +294,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                         }
 
                     // Controllo non bloccante della quantità disponibile.
-                    case DetailCheckExistQuantityModeType.NoBlockingCheck:
+                    case DetailCheckExistQuantityModeType.NotBlocking:
                         {
                             // Verifica se la quantità disponibile per il codice a barre è sufficiente.
                             var hasRow = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
@@ -309,7 +309,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                             break;
                         }
 
-                    // Unknown modes behave like NoCheck and pass the row.
+                    // Unknown modes behave like None and pass the row.
                     default:
                         {
                             this.ValidationReason = string.Empty;
@@ -354,17 +354,17 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                     switch (this.Header.CheckExistQuantityMode)
                     {
                         // Nessun controllo.
-                        case DetailCheckExistQuantityModeType.NoCheck:
+                        case DetailCheckExistQuantityModeType.None:
                             break;
                         // Controllo bloccante della quantità disponibile.
-                        case DetailCheckExistQuantityModeType.BlockingCheck:
+                        case DetailCheckExistQuantityModeType.Blocking:
                             {
                                 await _page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Ok");
                                 return false;
                             }
 
                         // Controllo non bloccante della quantità disponibile.
-                        case DetailCheckExistQuantityModeType.NoBlockingCheck:
+                        case DetailCheckExistQuantityModeType.NotBlocking:
                             {
                                 // The alert with Si/No returns true for Si. Only No stops the
                                 // delivery.
@@ -398,11 +398,11 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                     switch (mode)
                     {
                         // Aggiorna la sola riga inserita.
-                        case OrdersSortingModeByItemType.WarehouseItemCode:
-                        case OrdersSortingModeByItemType.WarehouseItemDescription:
-                        case OrdersSortingModeByItemType.OrderQuantity:
-                        case OrdersSortingModeByItemType.DeliveryQuantity:
-                        case OrdersSortingModeByItemType.OrderRow:
+                        case OrdersSortingModeByItemType.ByItemCode:
+                        case OrdersSortingModeByItemType.ByItemDescription:
+                        case OrdersSortingModeByItemType.ByOrderQuantity:
+                        case OrdersSortingModeByItemType.ByDeliveryQuantity:
+                        case OrdersSortingModeByItemType.ByOrderNumber:
                             {
                                 // Determina la riga che è stata inserita.
                                 var updated = await App.CompanyService.GetOrderDetailByCustomerAsync(deliveryGuid, orderGuid, response.OrderRowGuid);
@@ -417,7 +417,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                             }
 
                         // Ordinamento per scaffale.
-                        case OrdersSortingModeByItemType.ShelfOrder:
+                        case OrdersSortingModeByItemType.ByShelfOrder:
                             {
                                 // Ricarico la lista aggiornata.
                                 await Read();
@@ -553,18 +553,18 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
             // matches code "ABC".
             filter = filter.ToUpper();
 
-            // The match mode comes from enterprise settings. Like matches the start of the code or
-            // description, and In matches anywhere. For filter "12" and code "A12", Like drops the
-            // row and In keeps it.
+            // The match mode comes from enterprise settings. StartWith matches the start of the code
+            // or description, and Contains matches anywhere. For filter "12" and code "A12",
+            // StartWith drops the row and Contains keeps it.
             var filterMode = App.ObmenoApp.EnterpriseSettings.GetValue<TextFilterModeType>("ind_textfilter_mode");
             switch (filterMode)
             {
-                case TextFilterModeType.Like:
+                case TextFilterModeType.StartWith:
                     return _source
                           .Where(row => row.WarehouseItemCode.ToUpper().StartsWith(filter) || row.WarehouseItemDescription.ToUpper().StartsWith(filter))
                           .ToList();
 
-                case TextFilterModeType.In:
+                case TextFilterModeType.Contains:
                     return _source
                           .Where(row => (row.WarehouseItemCode.ToUpper().Contains(filter)) || (row.WarehouseItemDescription.ToUpper().Contains(filter)))
                           .ToList();
@@ -683,22 +683,22 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
             // leaves the filtered order unchanged.
             switch (App.AppSettings.CustomerFilterDetailSettings.SortingMode)
             {
-                case OrdersSortingModeByItemType.WarehouseItemCode:
+                case OrdersSortingModeByItemType.ByItemCode:
                     return list.OrderBy(order => order.WarehouseItemCode).ToList();
 
-                case OrdersSortingModeByItemType.WarehouseItemDescription:
+                case OrdersSortingModeByItemType.ByItemDescription:
                     return list.OrderBy(order => order.WarehouseItemDescription).ToList();
 
-                case OrdersSortingModeByItemType.OrderQuantity:
+                case OrdersSortingModeByItemType.ByOrderQuantity:
                     return list.OrderBy(order => order.OrderQuantity).ToList();
 
-                case OrdersSortingModeByItemType.DeliveryQuantity:
+                case OrdersSortingModeByItemType.ByDeliveryQuantity:
                     return list.OrderBy(order => order.DeliveryQuantity).ToList();
 
-                case OrdersSortingModeByItemType.OrderRow:
+                case OrdersSortingModeByItemType.ByOrderNumber:
                     return list.OrderBy(order => order.RowNumber).ToList();
 
-                case OrdersSortingModeByItemType.ShelfOrder:
+                case OrdersSortingModeByItemType.ByShelfOrder:
                     return list.OrderBy(order => order.ShelfOrderNumber).ToList();
 
                 default:
@@ -722,7 +722,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                 // se dovrò aggiornare i risultati del filtro utente.
                 page.Disappearing += (sender, e) =>
                 {
-                    if (page.ViewModel.DialogResult == DialogResultType.Success)
+                    if (page.ViewModel.DialogResult == DialogResultType.Ok)
                     {
                         // The image is reread because the settings page may have turned filters on
                         // or off.
@@ -899,9 +899,9 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                 // il codice a barre inserito dall'utente.
                 page.Disappearing += async (sender, e) =>
                 {
-                    // Only a Success result sends the barcode on. A cancelled entry changes
+                    // Only an Ok result sends the barcode on. A cancelled entry changes
                     // nothing.
-                    if (page.ViewModel.DialogResult == DialogResultType.Success)
+                    if (page.ViewModel.DialogResult == DialogResultType.Ok)
                     {
                         // The entered barcode is kept on the view model before processing, so it
                         // stays available after the modal page closes.

@@ -195,7 +195,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.CustomerRack
                     {
                         // Only an accepted settings dialog reapplies the filters, and it keeps the
                         // current search text. A cancel leaves the list untouched.
-                        if (page.ViewModel.DialogResult == DialogResultType.Accept)
+                        if (page.ViewModel.DialogResult == DialogResultType.Ok)
                         {
                             FilterButtonImage = App.AppSettings.CustomerFilterHeaderSettings.FilterButtonImage;
                             ApplyFilters(FilterText);
@@ -250,17 +250,13 @@ namespace Obmeno.DeliveryOrder.ViewModels.CustomerRack
                         // DeliveryQuantity mode the whole list is reread. In the other modes only
                         // the tapped row's DeliveryQuantity is updated in place, and its position
                         // is kept.
-                        switch (App.AppSettings.CustomerFilterDetailSettings.SortingMode)
+                        switch (App.AppSettings.CustomerFilterHeaderSettings.SortingMode)
                         {
-                            case OrdersSortingModeByItemType.Code:
-                            case OrdersSortingModeByItemType.CodeDescending:
-                            case OrdersSortingModeByItemType.Description:
-                            case OrdersSortingModeByItemType.DescriptionDescending:
-                            case OrdersSortingModeByItemType.OrderQuantity:
+                            default:
                                 CustomerOrderHeaderModel model = await App.CompanyService.GetOrderByCustomerAsync(deliveryId, orderId);
                                 header.DeliveryQuantity = model.DeliveryQuantity;
                                 break;
-                            case OrdersSortingModeByItemType.DeliveryQuantity:
+                            case OrdersSortingModeByCustomerType.ByDeliveryQuantity:
                                 // Ricarica l'intero carrello, perche non è possibile ordinare un elemento nuovo nella giusta posizione della lista
                                 await Read();
                                 break;
@@ -311,7 +307,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.CustomerRack
             // unfiltered.
             switch (App.ObmenoApp.EnterpriseSettings.GetValue<TextFilterModeType>("ind_textfilter_mode"))
             {
-                case TextFilterModeType.BeginWith:
+                case TextFilterModeType.StartWith:
                     return _source.Where(order => order.Customer.ToUpper().StartsWith(filter) ||
                                                     order.DeliveryRound.ToUpper().StartsWith(filter) ||
                                                     order.FullDocumentNumber.ToUpper().StartsWith(filter) ||
@@ -351,15 +347,15 @@ namespace Obmeno.DeliveryOrder.ViewModels.CustomerRack
         {
             switch (App.AppSettings.CustomerFilterHeaderSettings.SortingMode)
             {
-                case OrdersSortingModeByCustomerType.Code:
+                case OrdersSortingModeByCustomerType.ByCustomer:
                     return list.OrderBy(order => order.Customer).ToList();
-                case OrdersSortingModeByCustomerType.Place:
+                case OrdersSortingModeByCustomerType.ByPlace:
                     return list.OrderBy(order => order.Place).ToList();
-                case OrdersSortingModeByCustomerType.DocumentNumber:
+                case OrdersSortingModeByCustomerType.ByOrderNumber:
                     return list.OrderBy(order => order.Number).ToList();
-                case OrdersSortingModeByCustomerType.OrderQuantity:
+                case OrdersSortingModeByCustomerType.ByOrderQuantity:
                     return list.OrderBy(order => order.OrderQuantity).ToList();
-                case OrdersSortingModeByCustomerType.DeliveryQuantity:
+                case OrdersSortingModeByCustomerType.ByDeliveryQuantity:
                     return list.OrderBy(order => order.DeliveryQuantity).ToList();
             }
             return list;

@@ -195,7 +195,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 			// loading ends.
 			if (IsBusy) return;
 
-			CustomerUserFilterDetailModel filters = App.AppSettings.CustomerFilterDetailSettings;
+			ItemUserFilterHeaderModel filters = App.AppSettings.ItemFilterHeaderSettings;
 
 			switch (e.PropertyName)
 			{

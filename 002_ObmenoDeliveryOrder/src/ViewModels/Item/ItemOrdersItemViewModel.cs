@@ -65,7 +65,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                     ItemOrderDetailModel detail = parameter.Item as ItemOrderDetailModel;
                     if (detail.IsOrderClosed)
                     {
-                        _ = await this._page.DisplayAlert(App.ObmenoApp.ProductName, "L'ordine selezionato è gia stato chiuso.", "Ok");
+                        await this._page.DisplayAlert(App.ObmenoApp.ProductName, "L'ordine selezionato è gia stato chiuso.", "Ok");
                         return;
                     }
 
@@ -87,15 +87,15 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                         }
                         catch (Exception exception)
                         {
-                            _ = await this._page.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "OK");
+                            await this._page.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "OK");
                         }
                     };
                     itemDeliveryMode1View.Initialize(this.Header, detail);
-                    _ = await this._page.Navigation.PushAsync(itemDeliveryMode1View);
+                    await this._page.Navigation.PushAsync(itemDeliveryMode1View);
                 }
                 catch (Exception exception)
                 {
-                    _ = await this._page.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "OK");
+                    await this._page.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "OK");
                 }
             });
 
@@ -129,7 +129,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                         };
                         // Mode 2 data is read before navigation so the page opens already filled.
                         await itemDeliveryMode2View.ViewModel.Read();
-                        _ = await this._page.Navigation.PushAsync(itemDeliveryMode2View);
+                        await this._page.Navigation.PushAsync(itemDeliveryMode2View);
                     }
                     else if (parameter.Offset <= -70.0)
                     {
@@ -151,13 +151,13 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 
                             this.Header.DeliveryQuantity = detail_updated.DeliveryQuantity;
                         };
-                        _ = await this._page.Navigation.PushAsync(orderDeliveryRowView);
+                        await this._page.Navigation.PushAsync(orderDeliveryRowView);
                     }
                     ((ItemOrdersItemView)this._page).ListView.EndItemSwipe(false);
                 }
                 catch (Exception exception)
                 {
-                    _ = await this._page.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "OK");
+                    await this._page.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "OK");
                 }
             });
 
@@ -211,9 +211,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                     // list is then reloaded from the server and filtered again with an empty text.
                     App.AppSettings.ItemFilterDetailSettings.ResetFilter();
                     FilterText = string.Empty;
-                    // The button image is taken from the header filter settings although the
-                    // detail filter settings were the ones reset.
-                    this.FilterButtonImage = App.AppSettings.ItemFilterHeaderSettings.FilterButtonImage;
+                    this.FilterButtonImage = App.AppSettings.ItemFilterDetailSettings.FilterButtonImage;
 
                     this._source = await App.CompanyService.GetOrderDetailsByItemAsync(this.Header.DeliveryGuid, this.Header.WarehouseItemCode);
                     this.Details = new ObservableCollection<ItemOrderDetailModel>(this._source);
@@ -302,7 +300,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
             }
             catch (Exception exception)
             {
-                _ = await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "Ok");
+                await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "Ok");
             }
             finally { this.IsBusy = false; }
         }
@@ -311,15 +309,15 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
         {
             try
             {
-                // A barcode for which IsObmenoBarcode() is true is rejected here, before any
+                // A barcode for which IsObmenoBarcode() is false is rejected here, before any
                 // availability lookup.
-                if (barcode.IsObmenoBarcode())
+                if (!barcode.IsObmenoBarcode())
                 {
                     this.ValidationReason = "Il codice a barre non è valido per il sistema OBMENO.";
                     return false;
                 }
 
-                // Standard and Extended run the same availability query and differ only in the
+                // Blocking and NotBlocking run the same availability query and differ only in the
                 // message; ProcessBarcode uses the mode to decide between a plain alert and a
                 // yes/no prompt.
                 switch (this.Header.CheckExistQuantityMode)
@@ -327,9 +325,9 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                     case DetailCheckExistQuantityModeType.None:
                         this.ValidationReason = string.Empty;
                         break;
-                    case DetailCheckExistQuantityModeType.Standard:
+                    case DetailCheckExistQuantityModeType.Blocking:
                         {
-                            decimal quantityAvailable = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
+                            var quantityAvailable = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
                             if (quantityAvailable.IsAvailableQuantity() == false)
                             {
                                 this.ValidationReason = "Quantità disponibile non sufficiente.";
@@ -337,9 +335,9 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                             }
                             else { break; }
                         }
-                    case DetailCheckExistQuantityModeType.Extended:
+                    case DetailCheckExistQuantityModeType.NotBlocking:
                         {
-                            decimal quantityAvailable = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
+                            var quantityAvailable = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
                             if (quantityAvailable.IsAvailableQuantity() == false)
                             {
                                 this.ValidationReason = "Quantità disponibile non sufficiente. Vuoi proseguire?";
@@ -354,7 +352,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
             }
             catch (Exception exception)
             {
-                _ = await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "Ok");
+                await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "Ok");
             }
             // Reached both after a passed check and after an exception was shown, so a failing
             // availability lookup counts as a valid row and the barcode is still booked.
@@ -380,8 +378,8 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                 Guid deliveryGuid = order.DeliveryGuid;
                 Guid orderGuid = order.OrderGuid;
 
-                // When validation fails, the mode decides the outcome: None books anyway, Standard
-                // stops after the alert, Extended books only if the user answers yes, and any
+                // When validation fails, the mode decides the outcome: None books anyway, Blocking
+                // stops after the alert, NotBlocking books only if the user answers yes, and any
                 // other mode stops silently.
                 if (await IsValidRow(barcode) == false)
                 {
@@ -389,10 +387,10 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                     {
                         case DetailCheckExistQuantityModeType.None:
                             break;
-                        case DetailCheckExistQuantityModeType.Standard:
-                            _ = await this._page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Ok");
+                        case DetailCheckExistQuantityModeType.Blocking:
+                            await this._page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Ok");
                             return false;
-                        case DetailCheckExistQuantityModeType.Extended:
+                        case DetailCheckExistQuantityModeType.NotBlocking:
                             bool result = await this._page.DisplayAlert(App.ObmenoApp.ProductName, ValidationReason, "Si", "No");
                             if (result == false) { return false; }
                             break;
@@ -421,7 +419,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
             }
             catch (Exception exception)
             {
-                _ = await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "Ok");
+                await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "Ok");
             }
             finally { this.IsBusy = false; }
             return false;
@@ -464,7 +462,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
             // value ignores the text.
             switch (App.ObmenoApp.EnterpriseSettings.GetValue<TextFilterModeType>("ind_textfilter_mode"))
             {
-                case TextFilterModeType.Begin:
+                case TextFilterModeType.StartWith:
                     return this._source.Where(detail =>
                         detail.Customer.ToUpper().StartsWith(filter) ||
                         detail.FullDocumentNumber.ToUpper().StartsWith(filter) ||
@@ -497,11 +495,11 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
             // keeps the filtered order.
             switch (App.AppSettings.ItemFilterDetailSettings.SortingMode)
             {
-                case OrdersSortingModeByCustomerType.Place: return list.OrderBy(detail => detail.Place).ToList();
-                case OrdersSortingModeByCustomerType.DeliveryedQty: return list.OrderBy(detail => detail.DeliveryQuantity).ToList();
-                case OrdersSortingModeByCustomerType.OrderedQty: return list.OrderBy(detail => detail.OrderQuantity).ToList();
-                case OrdersSortingModeByCustomerType.CustomerName: return list.OrderBy(detail => detail.Customer).ToList();
-                case OrdersSortingModeByCustomerType.NumberOrder: return list.OrderBy(detail => detail.Number).ToList();
+                case OrdersSortingModeByCustomerType.ByPlace: return list.OrderBy(detail => detail.Place).ToList();
+                case OrdersSortingModeByCustomerType.ByDeliveryQuantity: return list.OrderBy(detail => detail.DeliveryQuantity).ToList();
+                case OrdersSortingModeByCustomerType.ByOrderQuantity: return list.OrderBy(detail => detail.OrderQuantity).ToList();
+                case OrdersSortingModeByCustomerType.ByCustomer: return list.OrderBy(detail => detail.Customer).ToList();
+                case OrdersSortingModeByCustomerType.ByOrderNumber: return list.OrderBy(detail => detail.Number).ToList();
                 default: return list;
             }
         }

@@ -5,7 +5,6 @@ using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Obmeno.Fwk.Presentation.Views;
-using ObmenoApp = App.ObmenoApp;
 using Obmeno.Fwk.Business.Barcodes;
 using Obmeno.DeliveryOrder.Models.Customer;
 using Obmeno.DeliveryOrder.ViewModels.Customer;
@@ -60,7 +59,7 @@ public partial class CustomerOrderView : ContentPage, ISupportBarcodeReader
         catch(Exception ex) {
             // This method is async void, so errors are shown here rather than thrown to the
             // caller.
-            await DisplayAlert(ObmenoApp.ProductName, ex.Message, "Ok");
+            await DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok");
         }
         finally {
             // Clearing the flag also hides the busy indicator bound in XAML.

@@ -1,7 +1,6 @@
 using Obmeno.DeliveryOrder.ViewModels;
 using Obmeno.DeliveryOrder.Models;
 using Obmeno.DeliveryOrder.ViewModels.CustomerRack;
-using Obmeno.DeliveryOrder.ViewModels.RackCustomers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Obmeno.DeliveryOrder.Helpers;

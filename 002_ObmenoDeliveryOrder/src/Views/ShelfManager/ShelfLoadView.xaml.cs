@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using Obmeno.Fwk.Business.Logging;
 using Obmeno.Fwk.Enumerates;
 using Obmeno.Fwk.Presentation.Views;
 using Obmeno.Fwk.Business.Barcodes;
