@@ -1,6 +1,5 @@
 using Obmeno.DeliveryOrder.Models.Customer;
 using Obmeno.DeliveryOrder.Models.Item;
-using Obmeno.Fwk.Business.Models.Backend.BusinessEntities;
 using System.Collections.Generic;
 
 namespace Obmeno.DeliveryOrder

@@ -21,8 +21,8 @@ namespace Obmeno.DeliveryOrder.Models
             WarehouseItemDescription = row.GetFieldValue<string>("des_art_riga");
             StockQuantity = row.GetFieldValue<decimal>("qta_esistenza").ToWarehouseQuantity(qntNumberOfDecimal);
             UmCode = row.GetFieldValue<string>("cod_um_doc");
-            // CalculateFieldName must be assigned before line 496, because GetAvailableQuantity
-            // switches on it.
+            // CalculateFieldName must be assigned before the GetAvailableQuantity call below,
+            // because GetAvailableQuantity switches on it.
             CalculateFieldName = row.GetFieldValue<string>("des_nome_campo_calc_codumdoc");
             AverageWeightMode = row.GetFieldValue<AverageWeightModeType>("ind_tipo_pesomedio");
             AverageNet = row.GetFieldValue<decimal>("qta_netto_media").ToWarehouseQuantity(qntNumberOfDecimal);

@@ -7,6 +7,9 @@ using Obmeno.DeliveryOrder.Models;
 using Obmeno.DeliveryOrder.Models.Customer;
 using Obmeno.DeliveryOrder.Models.Item;
 using Xamarin.Essentials;
+using GoodsQuantity = Obmeno.Fwk.Business.Models.GoodsQuantity;
+using WarehouseItemUmModel = Obmeno.Fwk.Business.Models.WarehouseItemUmModel;
+using WarehouseModel = Obmeno.Fwk.Business.Models.WarehouseModel;
 
 namespace Obmeno.DeliveryOrder.Services
 {

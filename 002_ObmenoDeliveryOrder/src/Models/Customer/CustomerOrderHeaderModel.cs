@@ -247,11 +247,11 @@ namespace Obmeno.DeliveryOrder.Models.Customer {
         public ImageSource QuantityCheckModeImage {
             get {
                 switch (CheckExistQuantityMode) {
-                    case DetailCheckExistQuantityModeType.WarningExceedingQuantity:
+                    case DetailCheckExistQuantityModeType.Blocking:
                         return ImageSource.FromFile("check_red.png");
-                    case DetailCheckExistQuantityModeType.DontControlQuantity:
+                    case DetailCheckExistQuantityModeType.None:
                         return ImageSource.FromFile("check_green.png");
-                    case DetailCheckExistQuantityModeType.AlertExceedingQuantity:
+                    case DetailCheckExistQuantityModeType.NotBlocking:
                         return ImageSource.FromFile("check_yellow.png");
                     default:
                         return null;

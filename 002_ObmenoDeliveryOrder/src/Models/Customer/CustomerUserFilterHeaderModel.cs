@@ -16,7 +16,7 @@ namespace Obmeno.DeliveryOrder.Models.Customer
         public CustomerUserFilterHeaderModel()
         {
             OrdersFilterModeCode = "A";
-            SortingMode = OrdersSortingModeByCustomerType.Default;
+            SortingMode = OrdersSortingModeByCustomerType.ByCustomer;
         }
 
         /// <summary>
@@ -26,10 +26,10 @@ namespace Obmeno.DeliveryOrder.Models.Customer
         {
             get
             {
-                // "A" and Default must match the values set in the constructor and in ResetFilter,
-                // or a reset filter would still show the active icon.
+                // "A" and ByCustomer must match the values set in the constructor and in
+                // ResetFilter, or a reset filter would still show the active icon.
                 return OrdersFilterModeCode == "A" &&
-                       SortingMode == OrdersSortingModeByCustomerType.Default;
+                       SortingMode == OrdersSortingModeByCustomerType.ByCustomer;
             }
         }
 
@@ -58,9 +58,9 @@ namespace Obmeno.DeliveryOrder.Models.Customer
         /// </summary>
         public void OnSleep(IDictionary<string, object> properties)
         {
-            // The property names are the storage keys, so renaming either property loses the value
-            // saved under the old name.
-            string key = nameof(OrdersFilterModeCode);
+            // The keys are the class name and the property name, so no other filter model writes
+            // them; renaming either property loses the value saved under the old name.
+            string key = nameof(CustomerUserFilterHeaderModel) + "." + nameof(OrdersFilterModeCode);
 
             if (!properties.ContainsKey(key))
             {
@@ -71,7 +71,7 @@ namespace Obmeno.DeliveryOrder.Models.Customer
                 properties[key] = OrdersFilterModeCode;
             }
 
-            key = nameof(SortingMode);
+            key = nameof(CustomerUserFilterHeaderModel) + "." + nameof(SortingMode);
 
             if (!properties.ContainsKey(key))
             {
@@ -90,7 +90,7 @@ namespace Obmeno.DeliveryOrder.Models.Customer
         /// </summary>
         public void OnStart(IDictionary<string, object> properties)
         {
-            string key = nameof(OrdersFilterModeCode);
+            string key = nameof(CustomerUserFilterHeaderModel) + "." + nameof(OrdersFilterModeCode);
 
             // A missing key leaves the current value as it is, so the first start keeps the
             // defaults.
@@ -99,7 +99,7 @@ namespace Obmeno.DeliveryOrder.Models.Customer
                 OrdersFilterModeCode = properties[key].ToString();
             }
 
-            key = nameof(SortingMode);
+            key = nameof(CustomerUserFilterHeaderModel) + "." + nameof(SortingMode);
 
             if (properties.ContainsKey(key))
             {
@@ -112,14 +112,14 @@ namespace Obmeno.DeliveryOrder.Models.Customer
         /// </summary>
         public void OnResume(IDictionary<string, object> properties)
         {
-            string key = nameof(OrdersFilterModeCode);
+            string key = nameof(CustomerUserFilterHeaderModel) + "." + nameof(OrdersFilterModeCode);
 
             if (properties.ContainsKey(key))
             {
                 OrdersFilterModeCode = properties[key].ToString();
             }
 
-            key = nameof(SortingMode);
+            key = nameof(CustomerUserFilterHeaderModel) + "." + nameof(SortingMode);
 
             if (properties.ContainsKey(key))
             {
@@ -139,7 +139,7 @@ namespace Obmeno.DeliveryOrder.Models.Customer
         public void ResetFilter()
         {
             OrdersFilterModeCode = "A";
-            SortingMode = OrdersSortingModeByCustomerType.Default;
+            SortingMode = OrdersSortingModeByCustomerType.ByCustomer;
         }
     }
 }

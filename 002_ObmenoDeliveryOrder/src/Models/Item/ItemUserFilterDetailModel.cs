@@ -12,14 +12,14 @@ namespace Obmeno.DeliveryOrder.Models.Item
         public ItemUserFilterDetailModel()
         {
             OrdersFilterModeCode = "A";
-            SortingMode = OrdersSortingModeByCustomerType.None;
+            SortingMode = OrdersSortingModeByCustomerType.ByCustomer;
         }
 
         /// <summary>
-        /// Empty means both fields hold the constructor defaults ("A" and None); any other value
-        /// counts as an active filter and drives the button image and colour.
+        /// Empty means both fields hold the constructor defaults ("A" and ByCustomer); any other
+        /// value counts as an active filter and drives the button image and colour.
         /// </summary>
-        public bool IsEmpty => this.OrdersFilterModeCode == "A" && this.SortingMode == OrdersSortingModeByCustomerType.None;
+        public bool IsEmpty => this.OrdersFilterModeCode == "A" && this.SortingMode == OrdersSortingModeByCustomerType.ByCustomer;
 
         public ImageSource FilterButtonImage { get { return this.IsEmpty == false ? ImageSource.FromFile("sortfilter_active.png") : ImageSource.FromFile("sortfilter_default.png"); } }
 
@@ -37,7 +37,7 @@ namespace Obmeno.DeliveryOrder.Models.Item
 
         internal void OnResume(IDictionary<string, object> properties)
         {
-            var _key = "OrdersFilterModeCode";
+            var _key = "ItemUserFilterDetailModel.OrdersFilterModeCode";
             if (properties.ContainsKey(_key))
             {
                 // A missing key keeps the current value, so a first launch falls back to the
@@ -45,7 +45,7 @@ namespace Obmeno.DeliveryOrder.Models.Item
                 OrdersFilterModeCode = properties[_key].ToString();
             }
 
-            _key = "SortingMode";
+            _key = "ItemUserFilterDetailModel.SortingMode";
             if (properties.ContainsKey(_key))
             {
                 SortingMode = EnumerateHelper.GetValue<OrdersSortingModeByCustomerType>(properties[_key].ToString());
@@ -54,7 +54,7 @@ namespace Obmeno.DeliveryOrder.Models.Item
 
         internal void OnSleep(IDictionary<string, object> properties)
         {
-            var _key = "OrdersFilterModeCode";
+            var _key = "ItemUserFilterDetailModel.OrdersFilterModeCode";
             // Adds the key on first save and overwrites it afterwards, so the stored properties
             // always hold the latest choice.
             if (!properties.ContainsKey(_key))
@@ -62,7 +62,7 @@ namespace Obmeno.DeliveryOrder.Models.Item
             else
                 properties[_key] = this.OrdersFilterModeCode;
 
-            _key = "SortingMode";
+            _key = "ItemUserFilterDetailModel.SortingMode";
             if (!properties.ContainsKey(_key))
             {
                 // The enum is stored by its description, not its name or number, so OnStart and
@@ -75,13 +75,13 @@ namespace Obmeno.DeliveryOrder.Models.Item
 
         internal void OnStart(IDictionary<string, object> properties)
         {
-            var _key = "OrdersFilterModeCode";
+            var _key = "ItemUserFilterDetailModel.OrdersFilterModeCode";
             if (properties.ContainsKey(_key))
             {
                 OrdersFilterModeCode = properties[_key].ToString();
             }
 
-            _key = "SortingMode";
+            _key = "ItemUserFilterDetailModel.SortingMode";
             if (properties.ContainsKey(_key))
             {
                 SortingMode = EnumerateHelper.GetValue<OrdersSortingModeByCustomerType>(properties[_key].ToString());
@@ -95,7 +95,7 @@ namespace Obmeno.DeliveryOrder.Models.Item
         internal void ResetFilter()
         {
             OrdersFilterModeCode = "A";
-            SortingMode = OrdersSortingModeByCustomerType.None;
+            SortingMode = OrdersSortingModeByCustomerType.ByCustomer;
         }
 
         /// <summary>
