@@ -22,6 +22,9 @@ namespace Obmeno.Fwk.Enumerates
         ByDeliveryQuantity = 3,
 
         [Description("O")]
-        ByOrderNumber = 4
+        ByOrderNumber = 4,
+
+        [Description("S")]
+        ByShelfOrder = 5
     }
 }
