@@ -1,9 +1,11 @@
 using System;
 using Obmeno.DeliveryOrder.Services;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace Obmeno.DeliveryOrder
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class App : Application
     {
         public static Fwk.Application.ObmenoApplication ObmenoApp { get; set; }
