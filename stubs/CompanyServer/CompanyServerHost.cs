@@ -18,10 +18,11 @@ namespace CompanyServer
         private Thread _thread;
 
         /// <summary>
-        /// Serves CompanyData.xml from beside this assembly.
+        /// Serves CompanyData.xml from beside this assembly (its original place, should the test
+        /// runner run a shadow copy).
         /// </summary>
         public CompanyServerHost()
-            : this(Path.Combine(Path.GetDirectoryName(typeof(CompanyServerHost).Assembly.Location), "CompanyData.xml"))
+            : this(Path.Combine(Path.GetDirectoryName(new Uri(typeof(CompanyServerHost).Assembly.CodeBase).LocalPath), "CompanyData.xml"))
         {
         }
 
