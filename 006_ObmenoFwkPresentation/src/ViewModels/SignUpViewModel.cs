@@ -22,17 +22,17 @@ namespace Obmeno.Fwk.Presentation.ViewModels
 				try
 				{
 					ActivateTokenResult activateTokenResult = await this.Activate(this.token);
-					// Any result other than Attivato ends here without navigating; only two
+					// Any result other than ActivateSucces ends here without navigating; only two
 					// results show a message.
 					switch (activateTokenResult)
 					{
-						case ActivateTokenResult.IndirizzoIpOAliasObmenoServerNonValido:
+						case ActivateTokenResult.NoExistToken:
 							this.Info = "ATTIVAZIONE NON RIUSCITA TOKEN NON VALIDO";
 							return;
-						case ActivateTokenResult.IndirizzoIpOAliasObmenoServerNonSetttati:
+						case ActivateTokenResult.AlreadyActive:
 							this.Info = "TOKEN GIA' ATTIVATO";
 							return;
-						case ActivateTokenResult.Attivato:
+						case ActivateTokenResult.ActivateSucces:
 							break;
 						default:
 							return;
@@ -64,13 +64,13 @@ namespace Obmeno.Fwk.Presentation.ViewModels
 			switch (await this._app.EnterpriseService.ActivateToken(token))
 			{
 				case 0:
-					return ActivateTokenResult.IndirizzoIpOAliasObmenoServerNonValido;
+					return ActivateTokenResult.NoExistToken;
 
 				case 1:
-					return ActivateTokenResult.IndirizzoIpOAliasObmenoServerNonSetttati;
+					return ActivateTokenResult.AlreadyActive;
 
 				case 2:
-					return ActivateTokenResult.ServerNonRaggiungibile;
+					return ActivateTokenResult.NoActivate;
 
 				case 10:
 					{
@@ -78,10 +78,10 @@ namespace Obmeno.Fwk.Presentation.ViewModels
 						// The device id is stored before settings are loaded.
 						this._app.ActivateApp(deviceIdByToken, token);
 						await this._app.InitializeEnterpriseSettings();
-						return ActivateTokenResult.Attivato;
+						return ActivateTokenResult.ActivateSucces;
 					}
 			}
-			return ActivateTokenResult.ErroreGeneriale;
+			return ActivateTokenResult.NoResponse;
 		}
 
 		public async Task<Guid> GetDeviceIdByToken(string token)
@@ -96,7 +96,7 @@ namespace Obmeno.Fwk.Presentation.ViewModels
 			{
 				// Each entry is expected as key|value|third with at least three parts; fewer
 				// throw, and a duplicate key makes Add throw.
-				string[] split = text.Split('|', StringSplitOptions.None);
+				string[] split = text.Split(new[] { '|' }, StringSplitOptions.None);
 				string key = split[0];
 				string value = split[1];
 				string item = split[2];
