@@ -91,6 +91,17 @@ namespace Obmeno.Tests
         }
 
         /// <summary>
+        /// A new start on the same properties file, as after the process ended: the activity
+        /// finishes, whileStopped clears what only the old process held, MainActivity starts again.
+        /// </summary>
+        public void Restart(Action whileStopped)
+        {
+            Host.Stop();
+            whileStopped();
+            Host = AndroidHost.Start<MainActivity>();
+        }
+
+        /// <summary>
         /// Types the user and password on the login page and presses Entra.
         /// </summary>
         public void Login(string userCode = UserCode, string password = Password)

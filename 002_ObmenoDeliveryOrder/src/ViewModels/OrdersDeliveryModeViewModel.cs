@@ -155,8 +155,11 @@ namespace Obmeno.DeliveryOrder.ViewModels
             try
             {
                 // The list is refilled from scratch, so the index lookup below only sees
-                // warehouses from this load.
+                // warehouses from this load. The emptied list leaves the combo box with no
+                // selection, so the index starts again from none: setting the default below then
+                // notifies even when it is the first warehouse.
                 Warehouses.Clear();
+                _selectedIndex = -1;
 
                 // imposto il defult value del magazzino in base all'utenza
                 Data.WarehouseCode = App.ObmenoApp.EnterpriseSettings.GetValue<string>("cod_dep");
@@ -171,7 +174,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 }
 
                 // If the default code is missing from the list, GetIndex returns -1 and the setter
-                // ignores it, keeping the previous index.
+                // ignores it, so nothing is selected.
                 SelectedIndex = GetIndex(Data.WarehouseCode);
             }
             catch (Exception ex)
