@@ -157,6 +157,8 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
             App.AppSettings.CustomerFilterDetailSettings.SetFilterMode();
             FilterButtonImage = App.AppSettings.CustomerFilterDetailSettings.FilterButtonImage;
             FilterModeButtonImage = App.AppSettings.CustomerFilterDetailSettings.FilterModeButtonImage;
+            // The rows follow the new state filter at once, with the search text kept.
+            ApplyFilter(FilterText);
         }
 
         #endregion Public Commands
@@ -724,9 +726,10 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                 {
                     if (page.ViewModel.DialogResult == DialogResultType.Ok)
                     {
-                        // The image is reread because the settings page may have turned filters on
-                        // or off.
+                        // The images are reread because the settings page may have turned filters on
+                        // or off and changed the row-state filter.
                         this.FilterButtonImage = App.AppSettings.CustomerFilterDetailSettings.FilterButtonImage;
+                        this.FilterModeButtonImage = App.AppSettings.CustomerFilterDetailSettings.FilterModeButtonImage;
                         // The current search text is kept when the new settings are applied.
                         this.ApplyFilter(this.FilterText);
                     }
@@ -760,6 +763,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                 App.AppSettings.CustomerFilterDetailSettings.ResetFilter();
                 this.FilterText = string.Empty;
                 this.FilterButtonImage = App.AppSettings.CustomerFilterDetailSettings.FilterButtonImage;
+                this.FilterModeButtonImage = App.AppSettings.CustomerFilterDetailSettings.FilterModeButtonImage;
                 // A fresh read follows, so the reset also brings in quantities changed elsewhere.
                 this._source = await App.CompanyService.GetOrderDetailsByCustomerAsync(this.Header.DeliveryGuid, this.Header.OrderGuid);
                 this.Details = new ObservableCollection<CustomerOrderDetailModel>(_source);
