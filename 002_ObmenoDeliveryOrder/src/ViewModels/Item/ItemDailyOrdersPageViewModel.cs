@@ -281,6 +281,8 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                     return list.Where(item => item.DeliveryState.Equals("E") || item.DeliveryState.Equals("S")).ToList();
                 case "I": // Non Completati
                     return list.Where(item => item.DeliveryState.Equals("I") || item.DeliveryState.Equals("P")).ToList();
+                case "S": // Solo con scaffale
+                    return list.Where(item => !string.IsNullOrEmpty(item.ShelfBarcode)).ToList();
             }
             return list;
         }

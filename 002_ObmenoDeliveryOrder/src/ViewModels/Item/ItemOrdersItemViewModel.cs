@@ -151,6 +151,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 
                             this.Header.DeliveryQuantity = detail_updated.DeliveryQuantity;
                         };
+                        await orderDeliveryRowView.ViewModel.Read();
                         await this._page.Navigation.PushAsync(orderDeliveryRowView);
                     }
                     ((ItemOrdersItemView)this._page).ListView.EndItemSwipe(false);
