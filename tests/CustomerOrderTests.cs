@@ -63,6 +63,23 @@ namespace Obmeno.Tests
         }
 
         [Fact]
+        public void AScanIntoARowHiddenByTheSearchTextUpdatesThatRow()
+        {
+            using (AppFixture app = AppFixture.Start())
+            {
+                CustomerOrderView view = OpenOrder(app, 103);
+                app.Enter("filtra articoli...", "prosc");
+                Assert.Equal("A002", Codes(view));
+
+                app.Scan("C0000000000000004001");
+                app.Enter("filtra articoli...", "");
+
+                Assert.Empty(app.Host.Alerts);
+                Assert.Equal(8m, Row(view, "A004").DeliveryQuantity);
+            }
+        }
+
+        [Fact]
         public void TheBlockingCheckRefusesABarcodeWithNothingLeftAndRecordsNothing()
         {
             using (AppFixture app = AppFixture.Start())

@@ -408,10 +408,10 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                             {
                                 // Determina la riga che è stata inserita.
                                 var updated = await App.CompanyService.GetOrderDetailByCustomerAsync(deliveryGuid, orderGuid, response.OrderRowGuid);
-                                // The search covers only the visible, filtered Details and matches
-                                // on OrderRowGuid. The added row must be among them for its
-                                // quantity to be updated.
-                                this.DetailAdded = this.Details.FirstOrDefault(d => d.OrderRowGuid == updated.OrderRowGuid);
+                                // The search covers the full source and matches on OrderRowGuid,
+                                // so a row hidden by the filters is updated too (Details holds the
+                                // same row objects).
+                                this.DetailAdded = this._source.FirstOrDefault(d => d.OrderRowGuid == updated.OrderRowGuid);
 
                                 // Updates the current quantity of the row.
                                 this.DetailAdded.UpdateDeliveryQuantity(updated);
