@@ -6,6 +6,7 @@ using CompanyServer;
 using Obmeno.DeliveryOrder;
 using Obmeno.DeliveryOrder.Droid;
 using Obmeno.Fwk.Business.Models;
+using Obmeno.Fwk.Enumerates;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -56,6 +57,7 @@ namespace Obmeno.Tests
             var fixture = new AppFixture();
             try
             {
+                ResetFilters();
                 fixture.Server.Start(0);
                 AndroidHost.PropertiesPath = fixture._propertiesPath;
                 fixture.Host = AndroidHost.Start<MainActivity>();
@@ -92,13 +94,26 @@ namespace Obmeno.Tests
 
         /// <summary>
         /// A new start on the same properties file, as after the process ended: the activity
-        /// finishes, whileStopped clears what only the old process held, MainActivity starts again.
+        /// finishes, the filters that only the old process held are cleared, MainActivity starts again.
         /// </summary>
-        public void Restart(Action whileStopped)
+        public void Restart()
         {
             Host.Stop();
-            whileStopped();
+            ResetFilters();
             Host = AndroidHost.Start<MainActivity>();
+        }
+
+        /// <summary>
+        /// The filter models live as long as the process: each test starts from their defaults.
+        /// </summary>
+        private static void ResetFilters()
+        {
+            AppSettings settings = AppSettings.GetInstance();
+            settings.CustomerFilterHeaderSettings.ResetFilter();
+            settings.CustomerFilterDetailSettings.ResetFilter();
+            settings.ItemFilterHeaderSettings.ResetFilter();
+            settings.ItemFilterDetailSettings.OrdersFilterModeCode = "A";
+            settings.ItemFilterDetailSettings.SortingMode = OrdersSortingModeByCustomerType.ByCustomer;
         }
 
         /// <summary>

@@ -206,14 +206,11 @@ namespace Obmeno.Tests
         }
 
         /// <summary>
-        /// Logs in and taps the order in today's orders of the default warehouse, with the filters
-        /// (kept in the app-wide settings) at their defaults.
+        /// Logs in and taps the order in today's orders of the default warehouse.
         /// </summary>
         private static CustomerOrderView OpenOrder(AppFixture app, int number)
         {
             app.GetBehindLicenceCheck();
-            App.AppSettings.CustomerFilterHeaderSettings.ResetFilter();
-            App.AppSettings.CustomerFilterDetailSettings.ResetFilter();
             app.Login();
             app.Press("Evasione impegni per cliente");
             RadListView orders = app.Find<RadListView>().Single();

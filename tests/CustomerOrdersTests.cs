@@ -18,7 +18,7 @@ namespace Obmeno.Tests
     /// across a new start, and the sales document that closes an order.
     /// </summary>
     [Collection(AppCollection.Name)]
-    public class CustomerOrdersTests : IDisposable
+    public class CustomerOrdersTests
     {
         [Fact]
         public void TheOrdersOfTheChosenDayAreFilteredSortedResetAndAClosedOneOnlyShowsItsMessage()
@@ -79,7 +79,7 @@ namespace Obmeno.Tests
                 settings.ItemFilterDetailSettings.SortingMode = OrdersSortingModeByCustomerType.ByOrderNumber;
 
                 app.Host.Sleep();
-                app.Restart(ResetFilters);
+                app.Restart();
                 app.Login();
 
                 Assert.Equal(new[] { 103, 101, 102 }, OpenOrders(app, 0, DateTime.Today));
@@ -113,24 +113,6 @@ namespace Obmeno.Tests
                 Assert.Equal("L'ordine selezionato è gia stato chiuso.", app.Host.Alerts.Last().Message);
                 Assert.IsType<CustomerOrdersView>(app.CurrentPage);
             }
-        }
-
-        /// <summary>
-        /// The filter models live as long as the process: each test leaves them at their defaults.
-        /// </summary>
-        public void Dispose()
-        {
-            ResetFilters();
-        }
-
-        private static void ResetFilters()
-        {
-            AppSettings settings = AppSettings.GetInstance();
-            settings.CustomerFilterHeaderSettings.ResetFilter();
-            settings.CustomerFilterDetailSettings.ResetFilter();
-            settings.ItemFilterHeaderSettings.ResetFilter();
-            settings.ItemFilterDetailSettings.OrdersFilterModeCode = "A";
-            settings.ItemFilterDetailSettings.SortingMode = OrdersSortingModeByCustomerType.ByCustomer;
         }
 
         /// <summary>

@@ -170,14 +170,12 @@ namespace Obmeno.Tests
         }
 
         /// <summary>
-        /// Logs in and opens the items of today. The item filter settings live as long as the
-        /// process, so they start from their defaults whatever an earlier test left.
+        /// Logs in and opens the items of today.
         /// </summary>
         internal static RadListView OpenItems(AppFixture app)
         {
             app.GetBehindLicenceCheck();
             app.Login();
-            App.AppSettings.ItemFilterHeaderSettings.ResetFilter();
             app.Press("Evasione impegni per articolo");
             return app.Find<RadListView>().Single();
         }
