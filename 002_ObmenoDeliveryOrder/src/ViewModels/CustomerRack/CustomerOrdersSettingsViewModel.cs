@@ -1,10 +1,6 @@
-using System;
-using System.Collections.ObjectModel;
-using System.Linq;
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Obmeno.DeliveryOrder.Models.Customer;
-using Obmeno.Fwk.Business.Models;
 using Obmeno.Fwk.Enumerates;
 using Xamarin.Forms;
 
@@ -13,18 +9,8 @@ namespace Obmeno.DeliveryOrder.ViewModels.CustomerRack
     /// <summary>
     /// Settings of the customer orders list: which orders are shown and how they are sorted.
     /// </summary>
-    public partial class CustomerOrdersSettingsViewModel : ObservableObject
+    public partial class CustomerOrdersSettingsViewModel : OrdersSettingsViewModel
     {
-        [ObservableProperty]
-        private ObservableCollection<SystemIndicatorModel> _orderSelctionModes;
-        [ObservableProperty]
-        private SystemIndicatorModel _orderDeliveryFilterMode;
-        [ObservableProperty]
-        private ObservableCollection<SystemIndicatorModel> _orderSortingModes;
-        [ObservableProperty]
-        private SystemIndicatorModel _orderSortingMode;
-        [ObservableProperty]
-        private bool _isBusy;
         [ObservableProperty]
         private ImageSource _confirmImage;
 
@@ -47,31 +33,9 @@ namespace Obmeno.DeliveryOrder.ViewModels.CustomerRack
 
         public ICommand ConfirmCommand { get; }
 
-        /// <summary>
-        /// async void, so every failure is caught here and shown as an alert; IsBusy is always reset.
-        /// </summary>
-        public async void Initialize(CustomerUserFilterHeaderModel userFilterParams)
+        public void Initialize(CustomerUserFilterHeaderModel userFilterParams)
         {
-            try
-            {
-                IsBusy = true;
-
-                OrderSelctionModes = await App.CompanyService.GetSystemIndicatorsAsync("ind_tipovisual_ordimp");
-                OrderDeliveryFilterMode = OrderSelctionModes.FirstOrDefault(s => s.Code.Equals(userFilterParams.OrdersFilterModeCode));
-
-                OrderSortingModes = await App.CompanyService.GetSystemIndicatorsAsync("ind_sortingordimp_bycustomer");
-                // The sorting mode is matched by its code, the Description of the enum member.
-                string sortingCode = userFilterParams.SortingMode.GetDescription();
-                OrderSortingMode = OrderSortingModes.FirstOrDefault(s => s.Code.Equals(sortingCode));
-            }
-            catch (Exception ex)
-            {
-                await Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok");
-            }
-            finally
-            {
-                IsBusy = false;
-            }
+            Load(userFilterParams.OrdersFilterModeCode, userFilterParams.SortingMode);
         }
 
         public CustomerUserFilterHeaderModel GetFilterParams()
