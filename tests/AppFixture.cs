@@ -5,8 +5,11 @@ using System.Linq;
 using CompanyServer;
 using Obmeno.DeliveryOrder;
 using Obmeno.DeliveryOrder.Droid;
+using Obmeno.DeliveryOrder.Models.Customer;
+using Obmeno.DeliveryOrder.Views.Customer;
 using Obmeno.Fwk.Business.Models;
 using Obmeno.Fwk.Enumerates;
+using Telerik.XamarinForms.DataControls;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -124,6 +127,21 @@ namespace Obmeno.Tests
             Enter("Utente", userCode);
             Enter("Password", password);
             Press("Entra");
+        }
+
+        /// <summary>
+        /// Past the licence check and the login, taps the order of today's orders of the default
+        /// warehouse that the test picks.
+        /// </summary>
+        public CustomerOrderView OpenOrder(Func<CustomerOrderHeaderModel, bool> order)
+        {
+            GetBehindLicenceCheck();
+            Login();
+            Press("Evasione impegni per cliente");
+            RadListView orders = Find<RadListView>().Single();
+            orders.TapItem(orders.ItemsSource.Cast<CustomerOrderHeaderModel>().Single(order));
+            Host.RunUntilIdle();
+            return Assert.IsType<CustomerOrderView>(CurrentPage);
         }
 
         /// <summary>

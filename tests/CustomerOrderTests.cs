@@ -205,18 +205,9 @@ namespace Obmeno.Tests
             }
         }
 
-        /// <summary>
-        /// Logs in and taps the order in today's orders of the default warehouse.
-        /// </summary>
         private static CustomerOrderView OpenOrder(AppFixture app, int number)
         {
-            app.GetBehindLicenceCheck();
-            app.Login();
-            app.Press("Evasione impegni per cliente");
-            RadListView orders = app.Find<RadListView>().Single();
-            orders.TapItem(orders.ItemsSource.Cast<CustomerOrderHeaderModel>().Single(order => order.Number == number));
-            app.Host.RunUntilIdle();
-            return Assert.IsType<CustomerOrderView>(app.CurrentPage);
+            return app.OpenOrder(order => order.Number == number);
         }
 
         private static CustomerOrderDetailModel Row(CustomerOrderView view, string itemCode)

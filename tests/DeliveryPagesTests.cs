@@ -178,13 +178,7 @@ namespace Obmeno.Tests
         /// </summary>
         private static RadListView OpenOrder(AppFixture app, string customer)
         {
-            app.GetBehindLicenceCheck();
-            app.Login();
-            app.Press("Evasione impegni per cliente");
-            RadListView orders = app.Find<RadListView>().Single();
-            orders.TapItem(orders.ItemsSource.Cast<CustomerOrderHeaderModel>().Single(order => order.Customer == customer));
-            app.Host.RunUntilIdle();
-            Assert.IsType<CustomerOrderView>(app.CurrentPage);
+            app.OpenOrder(order => order.Customer == customer);
             return app.Find<RadListView>().Single();
         }
 
