@@ -31,16 +31,32 @@ namespace Obmeno.DeliveryOrder.Droid.Services
         private static int WorkstationId => App.ObmenoApp.WorkstationId;
 
         /// <summary>
-        /// A proxy for one call, pointed at Url (never at the proxy's built-in address).
+        /// Runs one call of the delivery service on the thread pool, through a proxy pointed at
+        /// Url (never at the proxy's built-in address).
         /// </summary>
-        private ObmenoOrdersDeliveryService DeliveryService()
+        private Task<T> DeliveryService<T>(Func<ObmenoOrdersDeliveryService, T> call)
         {
-            return new ObmenoOrdersDeliveryService { Url = Url };
+            return Task.Run(() =>
+            {
+                using (var service = new ObmenoOrdersDeliveryService { Url = Url })
+                {
+                    return call(service);
+                }
+            });
         }
 
-        private ObmenoCompanyService CompanyOperations()
+        /// <summary>
+        /// Runs one of the company operations the same way.
+        /// </summary>
+        private Task<T> CompanyOperations<T>(Func<ObmenoCompanyService, T> call)
         {
-            return new ObmenoCompanyService { Url = Url };
+            return Task.Run(() =>
+            {
+                using (var service = new ObmenoCompanyService { Url = Url })
+                {
+                    return call(service);
+                }
+            });
         }
 
         private static ObservableCollection<T> ToCollection<T>(DataTable table, Func<DataRow, T> create)
@@ -90,242 +106,143 @@ namespace Obmeno.DeliveryOrder.Droid.Services
 
         public Task<UserModel> GetLoginAsync(string companyCode, string userCode, string password)
         {
-            return Task.Run(() =>
+            return CompanyOperations(service =>
             {
-                using (var service = CompanyOperations())
-                {
-                    DataRow row = FirstRow(service.GetLogin(companyCode, userCode, password));
-                    return row == null ? new UserModel() : new UserModel(row);
-                }
+                DataRow row = FirstRow(service.GetLogin(companyCode, userCode, password));
+                return row == null ? new UserModel() : new UserModel(row);
             });
         }
 
         public Task<CompanyInfoModel> GetCompanyInfoAsync(string companyCode, string userCode, int workstationId)
         {
-            return Task.Run(() =>
+            return CompanyOperations(service =>
             {
-                using (var service = CompanyOperations())
-                {
-                    DataRow row = FirstRow(service.GetCompanyInfo(companyCode, userCode, workstationId));
-                    return row == null ? new CompanyInfoModel() : new CompanyInfoModel(row);
-                }
+                DataRow row = FirstRow(service.GetCompanyInfo(companyCode, userCode, workstationId));
+                return row == null ? new CompanyInfoModel() : new CompanyInfoModel(row);
             });
         }
 
         public Task<ObservableCollection<UmModel>> GetUmListAsync(string companyCode, string userCode)
         {
-            return Task.Run(() =>
-            {
-                using (var service = CompanyOperations())
-                {
-                    return ToCollection(service.GetUmList(companyCode, userCode), row => new UmModel(row));
-                }
-            });
+            return CompanyOperations(service => ToCollection(service.GetUmList(companyCode, userCode), row => new UmModel(row)));
         }
 
         public Task<ObservableCollection<SystemIndicatorModel>> GetSystemIndicatorsAsync(string indicatorCode)
         {
-            return Task.Run(() =>
-            {
-                using (var service = CompanyOperations())
-                {
-                    return ToCollection(service.GetSystemIndicators(CompanyCode, UserCode, indicatorCode), row => new SystemIndicatorModel(row));
-                }
-            });
+            return CompanyOperations(service => ToCollection(service.GetSystemIndicators(CompanyCode, UserCode, indicatorCode), row => new SystemIndicatorModel(row)));
         }
 
         public Task<ObservableCollection<CodeDescriptionModel>> GetProductGroupListAsync()
         {
-            return Task.Run(() =>
-            {
-                using (var service = CompanyOperations())
-                {
-                    return ToCodeDescriptions(service.GetProductGroupList(CompanyCode, UserCode), "cod_gruppo_merc", "des_gruppo_merc");
-                }
-            });
+            return CompanyOperations(service => ToCodeDescriptions(service.GetProductGroupList(CompanyCode, UserCode), "cod_gruppo_merc", "des_gruppo_merc"));
         }
 
         public Task<ObservableCollection<CodeDescriptionModel>> GetProductSubGroupListAsync(string productGroupCode)
         {
-            return Task.Run(() =>
-            {
-                using (var service = CompanyOperations())
-                {
-                    return ToCodeDescriptions(service.GetProductSubGroupList(CompanyCode, UserCode, productGroupCode), "cod_sottogruppo_merc", "des_sottogruppo_merc");
-                }
-            });
+            return CompanyOperations(service => ToCodeDescriptions(service.GetProductSubGroupList(CompanyCode, UserCode, productGroupCode), "cod_sottogruppo_merc", "des_sottogruppo_merc"));
         }
 
         public Task<ObservableCollection<CodeDescriptionModel>> GetProductLineListAsync()
         {
-            return Task.Run(() =>
-            {
-                using (var service = CompanyOperations())
-                {
-                    return ToCodeDescriptions(service.GetProductLineList(CompanyCode, UserCode), "cod_linea_prod", "des_linea_prod");
-                }
-            });
+            return CompanyOperations(service => ToCodeDescriptions(service.GetProductLineList(CompanyCode, UserCode), "cod_linea_prod", "des_linea_prod"));
         }
 
         public Task<ObservableCollection<CodeDescriptionModel>> GetProductStatisticGroupListAsync()
         {
-            return Task.Run(() =>
-            {
-                using (var service = CompanyOperations())
-                {
-                    return ToCodeDescriptions(service.GetProductStatisticGroupList(CompanyCode, UserCode), "cod_gruppo_stat", "des_gruppo_stat");
-                }
-            });
+            return CompanyOperations(service => ToCodeDescriptions(service.GetProductStatisticGroupList(CompanyCode, UserCode), "cod_gruppo_stat", "des_gruppo_stat"));
         }
 
         public Task<ShelfLoadResponseModel> TryShelfLoad(string shelfBarcode, string traceabilityBarcode)
         {
-            return Task.Run(() =>
+            return CompanyOperations(service =>
             {
-                using (var service = CompanyOperations())
-                {
-                    bool loaded = service.TryShelfLoad(CompanyCode, UserCode, WorkstationId, shelfBarcode, traceabilityBarcode, out string[] reasons);
-                    return new ShelfLoadResponseModel { IsSuccess = loaded, Reasons = reasons ?? new string[0] };
-                }
+                bool loaded = service.TryShelfLoad(CompanyCode, UserCode, WorkstationId, shelfBarcode, traceabilityBarcode, out string[] reasons);
+                return new ShelfLoadResponseModel { IsSuccess = loaded, Reasons = reasons ?? new string[0] };
             });
         }
 
         public Task<ObservableCollection<WarehouseModel>> GetWarehouseListAsync()
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return ToCollection(service.GetWarehouses(CompanyCode, UserCode), row => new WarehouseModel(row));
-                }
-            });
+            return DeliveryService(service => ToCollection(service.GetWarehouses(CompanyCode, UserCode), row => new WarehouseModel(row)));
         }
 
         public Task<OrderDayModel> GetDeliveryIdAsync(DateTime deliveryDate, string warehouseCode)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    Guid deliveryGuid = service.GetDeliveryId(CompanyCode, UserCode, deliveryDate, warehouseCode);
-                    return new OrderDayModel { DeliveryGuid = deliveryGuid, DeliveryDate = deliveryDate, WarehouseCode = warehouseCode };
-                }
+                Guid deliveryGuid = service.GetDeliveryId(CompanyCode, UserCode, deliveryDate, warehouseCode);
+                return new OrderDayModel { DeliveryGuid = deliveryGuid, DeliveryDate = deliveryDate, WarehouseCode = warehouseCode };
             });
         }
 
         public Task<ObservableCollection<CustomerOrderHeaderModel>> GetOrdersByCustomerAsync(Guid deliveryGuid)
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return ToCollection(service.GetDeliveryOrderByCustomer(CompanyCode, UserCode, deliveryGuid), row => new CustomerOrderHeaderModel(row));
-                }
-            });
+            return DeliveryService(service => ToCollection(service.GetDeliveryOrderByCustomer(CompanyCode, UserCode, deliveryGuid), row => new CustomerOrderHeaderModel(row)));
         }
 
         public Task<CustomerOrderHeaderModel> GetOrderByCustomerAsync(Guid deliveryGuid, Guid orderGuid)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    DataRow row = FirstRow(service.GetDeliveryOrderByCustomerById(CompanyCode, UserCode, deliveryGuid, orderGuid));
-                    return row == null ? null : new CustomerOrderHeaderModel(row);
-                }
+                DataRow row = FirstRow(service.GetDeliveryOrderByCustomerById(CompanyCode, UserCode, deliveryGuid, orderGuid));
+                return row == null ? null : new CustomerOrderHeaderModel(row);
             });
         }
 
         public Task<ObservableCollection<ItemOrderHeaderModel>> GetOrdersByItemAsync(Guid deliveryGuid)
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return ToCollection(service.GetDeliveryOrdersByItem(CompanyCode, UserCode, deliveryGuid), row => new ItemOrderHeaderModel(row));
-                }
-            });
+            return DeliveryService(service => ToCollection(service.GetDeliveryOrdersByItem(CompanyCode, UserCode, deliveryGuid), row => new ItemOrderHeaderModel(row)));
         }
 
         public Task<ItemOrderHeaderModel> GetOrderByItemAsync(Guid deliveryGuid, string warehouseItemCode)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    DataRow row = FirstRow(service.GetDeliveryOrderByItem(CompanyCode, UserCode, deliveryGuid, warehouseItemCode));
-                    return row == null ? null : new ItemOrderHeaderModel(row);
-                }
+                DataRow row = FirstRow(service.GetDeliveryOrderByItem(CompanyCode, UserCode, deliveryGuid, warehouseItemCode));
+                return row == null ? null : new ItemOrderHeaderModel(row);
             });
         }
 
         public Task<ObservableCollection<CustomerOrderDetailModel>> GetOrderDetailsByCustomerAsync(Guid deliveryGuid, Guid orderGuid)
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return ToCollection(service.GetDeliveryOrderByCustomerItems(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid), row => new CustomerOrderDetailModel(row));
-                }
-            });
+            return DeliveryService(service => ToCollection(service.GetDeliveryOrderByCustomerItems(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid), row => new CustomerOrderDetailModel(row)));
         }
 
         public Task<ObservableCollection<ItemOrderDetailModel>> GetOrderDetailsByItemAsync(Guid deliveryGuid, string warehouseItemCode)
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return ToCollection(service.GetDeliveryOrderByItemItems(CompanyCode, UserCode, deliveryGuid, warehouseItemCode), row => new ItemOrderDetailModel(row));
-                }
-            });
+            return DeliveryService(service => ToCollection(service.GetDeliveryOrderByItemItems(CompanyCode, UserCode, deliveryGuid, warehouseItemCode), row => new ItemOrderDetailModel(row)));
         }
 
         public Task<CustomerOrderDetailModel> GetOrderDetailByCustomerAsync(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    DataRow row = FirstRow(service.GetOrderDetailByCustomer(CompanyCode, UserCode, deliveryGuid, orderGuid, orderRowGuid));
-                    return row == null ? null : new CustomerOrderDetailModel(row);
-                }
+                DataRow row = FirstRow(service.GetOrderDetailByCustomer(CompanyCode, UserCode, deliveryGuid, orderGuid, orderRowGuid));
+                return row == null ? null : new CustomerOrderDetailModel(row);
             });
         }
 
         public Task<ItemOrderDetailModel> GetOrderDetailByItemAsync(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    DataRow row = FirstRow(service.GetOrderDetailByItem(CompanyCode, UserCode, deliveryGuid, orderGuid, orderRowGuid));
-                    return row == null ? null : new ItemOrderDetailModel(row);
-                }
+                DataRow row = FirstRow(service.GetOrderDetailByItem(CompanyCode, UserCode, deliveryGuid, orderGuid, orderRowGuid));
+                return row == null ? null : new ItemOrderDetailModel(row);
             });
         }
 
         public Task<ObservableCollection<OrderDeliverdRowModel>> GetDeliveredRowsAsync(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid)
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return ToCollection(service.GetDeliveredRows(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid, orderRowGuid), row => new OrderDeliverdRowModel(row));
-                }
-            });
+            return DeliveryService(service => ToCollection(service.GetDeliveredRows(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid, orderRowGuid), row => new OrderDeliverdRowModel(row)));
         }
 
         public Task<string[]> AddOrderDetailByBarcode(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid, string barcode)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    string[] errors = service.AddDeliveryOrderRowByBarcode(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid, orderRowGuid, barcode);
-                    ThrowErrors(errors);
-                    return errors ?? new string[0];
-                }
+                string[] errors = service.AddDeliveryOrderRowByBarcode(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid, orderRowGuid, barcode);
+                ThrowErrors(errors);
+                return errors ?? new string[0];
             });
         }
 
@@ -334,50 +251,35 @@ namespace Obmeno.DeliveryOrder.Droid.Services
         /// </summary>
         public Task<string[]> AddDeliveryOrderRowByQuantity(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid, string barcode, decimal goodsQuantity, string umCode, decimal net, int pieces, int parcels, int pallets)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    string[] errors = service.AddDeliveryOrderRowByQuantity(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid, orderRowGuid, Guid.Empty, barcode, goodsQuantity, umCode, net, pieces, parcels, pallets, null);
-                    ThrowErrors(errors);
-                    return errors ?? new string[0];
-                }
+                string[] errors = service.AddDeliveryOrderRowByQuantity(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid, orderRowGuid, Guid.Empty, barcode, goodsQuantity, umCode, net, pieces, parcels, pallets, null);
+                ThrowErrors(errors);
+                return errors ?? new string[0];
             });
         }
 
         public Task<ServiceResponseModel> TryDeliveryBarcode(Guid deliveryGuid, Guid orderGuid, string barcode)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    bool rowAdded = service.TryDeliveryBarcode(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid, barcode, out Guid orderRowGuid, out string[] errors);
-                    ThrowErrors(errors);
-                    return new ServiceResponseModel(rowAdded, orderRowGuid, errors ?? new string[0]);
-                }
+                bool rowAdded = service.TryDeliveryBarcode(CompanyCode, UserCode, WorkstationId, deliveryGuid, orderGuid, barcode, out Guid orderRowGuid, out string[] errors);
+                ThrowErrors(errors);
+                return new ServiceResponseModel(rowAdded, orderRowGuid, errors ?? new string[0]);
             });
         }
 
         public Task<ServiceResponseModel> GetDeliveryQuantity(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid)
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return new ServiceResponseModel(service.GetDeliveryQuantity(CompanyCode, UserCode, deliveryGuid, orderGuid, orderRowGuid));
-                }
-            });
+            return DeliveryService(service => new ServiceResponseModel(service.GetDeliveryQuantity(CompanyCode, UserCode, deliveryGuid, orderGuid, orderRowGuid)));
         }
 
         public Task<ServiceResponseModel> DeleteDeliveredRow(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid, Guid rowGuid)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    int deleted = service.DeleteDeliveredRow(CompanyCode, UserCode, deliveryGuid, orderGuid, orderRowGuid, rowGuid);
-                    return new ServiceResponseModel { RowDeleted = deleted > 0 };
-                }
+                int deleted = service.DeleteDeliveredRow(CompanyCode, UserCode, deliveryGuid, orderGuid, orderRowGuid, rowGuid);
+                return new ServiceResponseModel { RowDeleted = deleted > 0 };
             });
         }
 
@@ -386,14 +288,11 @@ namespace Obmeno.DeliveryOrder.Droid.Services
         /// </summary>
         public Task<WarehouseDocument> CreateWarehouseDocument(Guid deliveryGuid, Guid orderGuid)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    DataSet document = service.DeliveryOrderToDocumentSales(CompanyCode, UserCode, WorkstationId, new[] { deliveryGuid.ToString(), orderGuid.ToString() }, out string[] errors);
-                    ThrowErrors(errors);
-                    return new WarehouseDocument(document);
-                }
+                DataSet document = service.DeliveryOrderToDocumentSales(CompanyCode, UserCode, WorkstationId, new[] { deliveryGuid.ToString(), orderGuid.ToString() }, out string[] errors);
+                ThrowErrors(errors);
+                return new WarehouseDocument(document);
             });
         }
 
@@ -402,48 +301,30 @@ namespace Obmeno.DeliveryOrder.Droid.Services
         /// </summary>
         public Task<StockInfoModel> GetAvailableQuantityDeliveryByBarcode(string barcode)
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return new StockInfoModel(FirstRow(service.GetAvailableQuantityDeliveryByBarcode(CompanyCode, UserCode, WorkstationId, barcode)));
-                }
-            });
+            return DeliveryService(service => new StockInfoModel(FirstRow(service.GetAvailableQuantityDeliveryByBarcode(CompanyCode, UserCode, WorkstationId, barcode))));
         }
 
         public Task<GoodsQuantity> GetQuantityByConversions(string warehouseItemCode, string umCode, decimal quantity)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    BusinessGoodsQuantity goods = service.GetQuantityByConversions(CompanyCode, UserCode, WorkstationId, warehouseItemCode, umCode, quantity);
-                    return new GoodsQuantity { Pieces = goods.Pieces, Parcels = goods.Parcels, UmCode = goods.UmCode, Quantity = goods.Quantity, Net = goods.Net };
-                }
+                BusinessGoodsQuantity goods = service.GetQuantityByConversions(CompanyCode, UserCode, WorkstationId, warehouseItemCode, umCode, quantity);
+                return new GoodsQuantity { Pieces = goods.Pieces, Parcels = goods.Parcels, UmCode = goods.UmCode, Quantity = goods.Quantity, Net = goods.Net };
             });
         }
 
         public Task<DetailInfoModel> GetDetailInfoByBarcode(string barcode)
         {
-            return Task.Run(() =>
+            return DeliveryService(service =>
             {
-                using (var service = DeliveryService())
-                {
-                    DataRow row = FirstRow(service.GetDetailInfo(CompanyCode, UserCode, WorkstationId, barcode));
-                    return row == null ? new DetailInfoModel() : new DetailInfoModel(row);
-                }
+                DataRow row = FirstRow(service.GetDetailInfo(CompanyCode, UserCode, WorkstationId, barcode));
+                return row == null ? new DetailInfoModel() : new DetailInfoModel(row);
             });
         }
 
         public Task<ObservableCollection<WarehouseItemUmModel>> GetUmsByItemAsync(string warehouseItemCode)
         {
-            return Task.Run(() =>
-            {
-                using (var service = DeliveryService())
-                {
-                    return ToCollection(service.GetUmsByItem(CompanyCode, UserCode, WorkstationId, warehouseItemCode), row => new WarehouseItemUmModel(row));
-                }
-            });
+            return DeliveryService(service => ToCollection(service.GetUmsByItem(CompanyCode, UserCode, WorkstationId, warehouseItemCode), row => new WarehouseItemUmModel(row)));
         }
     }
 }
