@@ -56,6 +56,24 @@ namespace Obmeno.Tests
         }
 
         [Fact]
+        public void TheItemsFilterPageKeepsTheChosenSubgroupWhenItOpensAgain()
+        {
+            using (AppFixture app = AppFixture.Start())
+            {
+                RadListView items = OpenItems(app);
+                Toolbar(app, "Filtri");
+                Choose(app, 1, "Latticini");
+                Choose(app, 2, "Formaggi stagionati");
+                Toolbar(app, "Conferma");
+                Assert.Equal(new[] { "A004" }, Codes(items));
+
+                Toolbar(app, "Filtri");
+                Toolbar(app, "Conferma");
+                Assert.Equal(new[] { "A004" }, Codes(items));
+            }
+        }
+
+        [Fact]
         public void ATappedItemListsItsOrdersAScanThereDeliversAndTheItemShowsIt()
         {
             using (AppFixture app = AppFixture.Start())

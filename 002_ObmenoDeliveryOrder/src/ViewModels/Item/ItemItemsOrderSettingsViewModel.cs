@@ -83,6 +83,9 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 
 		public ItemItemsOrderSettingsViewModel()
 		{
+			// Initialize clears it once its selections are set.
+			IsBusy = true;
+
 			ConfirmImage = ImageSource.FromFile("check_04_wf.png");
 
 			OrderRowsFilterMode = new SystemIndicatorModel();
@@ -189,7 +192,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 		{
 			base.OnPropertyChanged(e);
 
-			// While Initialize loads lists and picks selections, this guard stops subgroup reloads
+			// While the constructor and Initialize set lists and selections, this guard stops subgroup reloads
 			// and settings writes. Setting IsBusy back to false raises its own change event, which
 			// passes the guard, so the current selections are copied into the stored filters once
 			// loading ends.
