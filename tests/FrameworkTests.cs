@@ -40,6 +40,10 @@ namespace Obmeno.Tests
             Assert.False(ObmenoBarcode.IsObmenoBarcode("B0000000000000000123"));
             Assert.Equal(ObmenoCommandType.Gs1DialogStart, new ObmenoBarcode("x0800010000000000000").GetCommand());
             Assert.Throws<Exception>(() => new ObmenoBarcode("").BarcodeType);
+            for (int i = 0; i < 50; i++)
+            {
+                Assert.True(ObmenoBarcode.IsObmenoBarcode(ObmenoBarcode.GetUniqueIdentifierBarcode(ObmenoBarcodeType.Package)));
+            }
         }
 
         [Fact]
@@ -50,6 +54,10 @@ namespace Obmeno.Tests
             Assert.Equal(AverageWeightModeType.Nothing, " ".Trim().GetValue<AverageWeightModeType>());
             Assert.Equal(DialogResultType.None, EnumerateHelper.GetValue<DialogResultType>(null, DialogResultType.None));
             Assert.Equal(OrdersSortingModeByCustomerType.ByOrderQuantity, EnumerateHelper.GetValue<OrdersSortingModeByCustomerType>(3));
+            Assert.Equal(DialogResultType.Ok, "Z".GetValue<DialogResultType>());
+            Assert.Equal(OrdersSortingModeByCustomerType.ByCustomer, EnumerateHelper.GetValue<OrdersSortingModeByCustomerType>(9));
+            Assert.False(EnumerateHelper.TryGetValue("Z", out TextFilterModeType mode));
+            Assert.Equal(TextFilterModeType.StartWith, mode);
         }
 
         [Fact]
@@ -123,11 +131,26 @@ namespace Obmeno.Tests
                 table.Columns.Add(column, typeof(string));
             }
             var customer = new CustomerModel(table.Rows.Add("C", "CL01", "Rossi Mario", null, null, "G1"));
+            Assert.Equal("BV", new CustomerModel(table.Rows.Add("C", "CL02", "Bianchi  Vini", null, null, "G1")).InitialLetters);
 
             Assert.Equal("CL01", customer.CustomerCode);
             Assert.Equal("G1", customer.DeliveryRoundCode);
             Assert.Equal("RM", customer.InitialLetters);
             Assert.False(customer.IsEmpty);
+        }
+
+        [Fact]
+        public void InitialLettersSkipDoubleSpaces()
+        {
+            Assert.Equal("GN", new DeliveryRoundModel("G1", "Giro  Nord").InitialLetters);
+            Assert.Equal("LB", new PriceListModel("L1", "Listino  Base").InitialLetters);
+            Assert.Equal("RM", new SalesAgentModel("A1", "Rossi  Mario").InitialLetters);
+            Assert.Equal("LI", new WarehouseItemModel("A1", "Latte  Intero", "PZ").InitialLetters);
+            Assert.Equal("BL", new WarehouseItemUmModel("box  large").InitialLetters);
+            Assert.Equal("OL", new PrinterDeviceModel("Office  Laser").InitialLetters);
+            Assert.Equal("FR", new GoodsOwnerModel { GoodsOwnerDescription = "Fratelli  Rossi" }.InitialLetters);
+            Assert.Equal("SC", new HeadquartersModel { HeadquartersDescription = "Sede  Centrale" }.InitialLetters);
+            Assert.Equal("MN", new WarehouseModel { Description = "Magazzino  Nord" }.InitialLetters);
         }
     }
 }

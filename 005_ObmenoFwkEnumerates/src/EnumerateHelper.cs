@@ -35,7 +35,7 @@ namespace Obmeno.Fwk.Enumerates
         /// <summary>
         /// An empty code gives the first member from Enum.GetValues, which lists members in
         /// ascending value order. Otherwise the trimmed code is matched case-insensitively against
-        /// each member's code.
+        /// each member's code; a code that matches none gives default(T).
         /// </summary>
         public static T GetValue<T>(this string description)
         {
@@ -45,7 +45,7 @@ namespace Obmeno.Fwk.Enumerates
             }
             else
             {
-                return (T)Enum.GetValues(typeof(T)).Cast<object>().FirstOrDefault(value => GetDescription((Enum)value).ToLower().Equals(description.Trim().ToLower()));
+                return (T)(Enum.GetValues(typeof(T)).Cast<object>().FirstOrDefault(value => GetDescription((Enum)value).ToLower().Equals(description.Trim().ToLower())) ?? default(T));
             }
         }
 
@@ -65,11 +65,11 @@ namespace Obmeno.Fwk.Enumerates
 
         /// <summary>
         /// Matches on the numeric value, not on the code. For InventoryAdjustmentModeType, 1 finds
-        /// ByRound, whose code is "2".
+        /// ByRound, whose code is "2". A value of no member gives default(T).
         /// </summary>
         public static T GetValue<T>(int value)
         {
-            return (T)Enum.GetValues(typeof(T)).Cast<object>().FirstOrDefault(v => value == Convert.ToInt32(v));
+            return (T)(Enum.GetValues(typeof(T)).Cast<object>().FirstOrDefault(v => value == Convert.ToInt32(v)) ?? default(T));
         }
 
         /// <summary>
@@ -83,7 +83,8 @@ namespace Obmeno.Fwk.Enumerates
 
         /// <summary>
         /// Blank input gives new T(), which is the zero-valued member, and returns false. Unlike
-        /// GetValue, the code is not trimmed before matching.
+        /// GetValue, the code is not trimmed before matching. A code of no member also gives new T()
+        /// and false.
         /// </summary>
         public static bool TryGetValue<T>(string description, out T result) where T : new()
         {
@@ -94,8 +95,9 @@ namespace Obmeno.Fwk.Enumerates
             }
             else
             {
-                result = (T)Enum.GetValues(typeof(T)).Cast<object>().FirstOrDefault(value => GetDescription((Enum)value).ToLower().Equals(description.ToLower()));
-                return true;
+                object found = Enum.GetValues(typeof(T)).Cast<object>().FirstOrDefault(value => GetDescription((Enum)value).ToLower().Equals(description.ToLower()));
+                result = found == null ? new T() : (T)found;
+                return found != null;
             }
         }
 

@@ -101,10 +101,10 @@ namespace Obmeno.Fwk.Business.Barcodes
 
 		public static string GetUniqueIdentifierBarcode(ObmenoBarcodeType obmenoBarcodeType)
 		{
-			// A signed 64-bit number from the first 8 GUID bytes. It may be negative ('-') and
-			// shorter than 19 digits, so the length varies.
-			return GetObmenoBarcodeTypeToString(obmenoBarcodeType) + BitConverter.ToInt64(Guid.NewGuid().ToByteArray(), 0)
-					.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			// An unsigned 64-bit number from the first 8 GUID bytes, kept to 19 digits and padded
+			// with zeros, so the barcode is always 20 characters long.
+			return GetObmenoBarcodeTypeToString(obmenoBarcodeType) + (BitConverter.ToUInt64(Guid.NewGuid().ToByteArray(), 0) % 10000000000000000000UL)
+					.ToString("D19", System.Globalization.CultureInfo.InvariantCulture);
 		}
 			
 		private static string GetDescription(Enum value)

@@ -63,9 +63,7 @@ namespace Obmeno.Fwk.Business.Models
                     return "-";
                 }
 
-                // Split keeps empty parts, so a double space between words makes s[1] empty and
-                // Substring throws.
-                string[] s = CustomerDescription.Trim().Split(' ');
+                string[] s = CustomerDescription.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (s.Length == 0)
                 {
                     return "-";
@@ -73,13 +71,11 @@ namespace Obmeno.Fwk.Business.Models
 
                 if (s.Length == 1)
                 {
-                    // Tests the untrimmed length, so a leading space can be returned in the
-                    // result.
-                    if (CustomerDescription.Length < 2)
+                    if (s[0].Length < 2)
                     {
-                        return CustomerDescription.ToUpperInvariant();
+                        return s[0].ToUpperInvariant();
                     }
-                    return CustomerDescription.Substring(0, 2).ToUpperInvariant();
+                    return s[0].Substring(0, 2).ToUpperInvariant();
                 }
 
                 return s[0].Substring(0, 1).ToUpperInvariant() + s[1].Substring(0, 1).ToUpperInvariant();

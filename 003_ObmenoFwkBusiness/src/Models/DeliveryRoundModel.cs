@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 using Obmeno.Fwk.Data;
@@ -50,8 +51,7 @@ namespace Obmeno.Fwk.Business.Models
                     return "-";
                 }
 
-                // Consecutive spaces give an empty second word and Substring(0, 1) then throws.
-                string[] s = Description.Trim().Split(' ');
+                string[] s = Description.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (s.Length == 0)
                 {
                     return "-";
@@ -59,11 +59,11 @@ namespace Obmeno.Fwk.Business.Models
 
                 if (s.Length == 1)
                 {
-                    if (Description.Length < 2)
+                    if (s[0].Length < 2)
                     {
-                        return Description.ToUpperInvariant();
+                        return s[0].ToUpperInvariant();
                     }
-                    return Description.Substring(0, 2).ToUpperInvariant();
+                    return s[0].Substring(0, 2).ToUpperInvariant();
                 }
 
                 return s[0].Substring(0, 1).ToUpperInvariant() + s[1].Substring(0, 1).ToUpperInvariant();

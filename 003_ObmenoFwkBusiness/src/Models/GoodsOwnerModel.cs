@@ -50,8 +50,7 @@ namespace Obmeno.Fwk.Business.Models
                     return "-";
                 }
 
-                // Double spaces produce an empty second word and Substring throws.
-                string[] s = GoodsOwnerDescription.Trim().Split(' ');
+                string[] s = GoodsOwnerDescription.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (s.Length == 0)
                 {
                     return "-";
@@ -59,13 +58,11 @@ namespace Obmeno.Fwk.Business.Models
 
                 if (s.Length == 1)
                 {
-                    // Uses the untrimmed description length, so surrounding spaces affect the
-                    // result.
-                    if (GoodsOwnerDescription.Length < 2)
+                    if (s[0].Length < 2)
                     {
-                        return GoodsOwnerDescription.ToUpperInvariant();
+                        return s[0].ToUpperInvariant();
                     }
-                    return GoodsOwnerDescription.Substring(0, 2).ToUpperInvariant();
+                    return s[0].Substring(0, 2).ToUpperInvariant();
                 }
 
                 return s[0].Substring(0, 1).ToUpperInvariant() + s[1].Substring(0, 1).ToUpperInvariant();

@@ -60,8 +60,7 @@ namespace Obmeno.Fwk.Business.Models
                     return "-";
                 }
 
-                // Consecutive spaces give an empty second word and Substring(0, 1) throws.
-                string[] s = HeadquartersDescription.Trim().Split(' ');
+                string[] s = HeadquartersDescription.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (s.Length == 0)
                 {
                     return "-";
@@ -69,11 +68,11 @@ namespace Obmeno.Fwk.Business.Models
 
                 if (s.Length == 1)
                 {
-                    if (HeadquartersDescription.Length < 2)
+                    if (s[0].Length < 2)
                     {
-                        return HeadquartersDescription.ToUpperInvariant();
+                        return s[0].ToUpperInvariant();
                     }
-                    return HeadquartersDescription.Substring(0, 2).ToUpperInvariant();
+                    return s[0].Substring(0, 2).ToUpperInvariant();
                 }
 
                 return s[0].Substring(0, 1).ToUpperInvariant() + s[1].Substring(0, 1).ToUpperInvariant();

@@ -85,20 +85,20 @@ namespace Obmeno.Fwk.Business.Models
                 // One word gives its first two letters, e.g. "Retail" gives "RE" and "A" gives
                 // "A". Two or more words give the first letter of each of the first two words,
                 // e.g. "Wholesale Winter Promo" gives "WW".
-                string[] words = Description.Trim().Split(' ');
+                string[] words = Description.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0)
                 {
                     return "-";
                 }
                 else if (words.Length == 1)
                 {
-                    if (Description.Length < 2)
+                    if (words[0].Length < 2)
                     {
-                        return Description.ToUpperInvariant();
+                        return words[0].ToUpperInvariant();
                     }
                     else
                     {
-                        return Description.Substring(0, 2).ToUpperInvariant();
+                        return words[0].Substring(0, 2).ToUpperInvariant();
                     }
                 }
                 else

@@ -58,20 +58,20 @@ namespace Obmeno.Fwk.Business.Models
 
                 // "Laser" gives "LA", "P" gives "P", and "Office Laser Jet" gives "OL", one letter
                 // from each of the first two words.
-                string[] words = PrinterName.Trim().Split(' ');
+                string[] words = PrinterName.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0)
                 {
                     return "-";
                 }
                 else if (words.Length == 1)
                 {
-                    if (PrinterName.Length < 2)
+                    if (words[0].Length < 2)
                     {
-                        return PrinterName.ToUpperInvariant();
+                        return words[0].ToUpperInvariant();
                     }
                     else
                     {
-                        return PrinterName.Substring(0, 2).ToUpperInvariant();
+                        return words[0].Substring(0, 2).ToUpperInvariant();
                     }
                 }
                 else

@@ -75,20 +75,20 @@ namespace Obmeno.Fwk.Business.Models
                 // Initials come from the description split on spaces. "Rossi" gives "RO", "J"
                 // gives "J", and "North Area Team" gives "NA", the first letter of each of the
                 // first two words.
-                string[] words = Description.Trim().Split(' ');
+                string[] words = Description.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0)
                 {
                     return "-";
                 }
                 else if (words.Length == 1)
                 {
-                    if (Description.Length < 2)
+                    if (words[0].Length < 2)
                     {
-                        return Description.ToUpperInvariant();
+                        return words[0].ToUpperInvariant();
                     }
                     else
                     {
-                        return Description.Substring(0, 2).ToUpperInvariant();
+                        return words[0].Substring(0, 2).ToUpperInvariant();
                     }
                 }
                 else

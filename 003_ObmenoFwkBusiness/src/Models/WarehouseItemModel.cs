@@ -94,20 +94,20 @@ namespace Obmeno.Fwk.Business.Models
 
                 // "Flour" gives "FL", "X" gives "X", and "Extra Virgin Oil" gives "EV", the first
                 // letter of each of the first two words.
-                string[] words = ItemDescription.Trim().Split(' ');
+                string[] words = ItemDescription.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0)
                 {
                     return "-";
                 }
                 else if (words.Length == 1)
                 {
-                    if (ItemDescription.Length < 2)
+                    if (words[0].Length < 2)
                     {
-                        return ItemDescription.ToUpperInvariant();
+                        return words[0].ToUpperInvariant();
                     }
                     else
                     {
-                        return ItemDescription.Substring(0, 2).ToUpperInvariant();
+                        return words[0].Substring(0, 2).ToUpperInvariant();
                     }
                 }
                 else

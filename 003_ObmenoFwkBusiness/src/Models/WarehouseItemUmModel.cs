@@ -92,20 +92,20 @@ namespace Obmeno.Fwk.Business.Models
 
                 // "kg" gives "KG", "m" gives "M", and a two-word code such as "box large" gives
                 // "BL". Codes are upper-cased with the invariant culture.
-                string[] words = UmCode.Trim().Split(' ');
+                string[] words = UmCode.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0)
                 {
                     return "-";
                 }
                 else if (words.Length == 1)
                 {
-                    if (UmCode.Length < 2)
+                    if (words[0].Length < 2)
                     {
-                        return UmCode.ToUpperInvariant();
+                        return words[0].ToUpperInvariant();
                     }
                     else
                     {
-                        return UmCode.Substring(0, 2).ToUpperInvariant();
+                        return words[0].Substring(0, 2).ToUpperInvariant();
                     }
                 }
                 else
