@@ -2,10 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using CompanyServer;
 using Obmeno.DeliveryOrder;
 using Obmeno.DeliveryOrder.Droid;
 using Obmeno.DeliveryOrder.Models.Customer;
+using Obmeno.DeliveryOrder.Services;
 using Obmeno.DeliveryOrder.Views.Customer;
 using Obmeno.Fwk.Business.Models;
 using Obmeno.Fwk.Enumerates;
@@ -192,6 +197,44 @@ namespace Obmeno.Tests
             bool read = BarcodeScannerDevice.BarcodeScanner.Current.Scan(barcode);
             Host.RunUntilIdle();
             return read;
+        }
+
+        /// <summary>
+        /// From now on the app's company service fails the named operation as the network does
+        /// (the call throws) and hands every other call on to the service it had.
+        /// </summary>
+        public static void FailCompanyOperation(string operation)
+        {
+            App.CompanyService = new CompanyServiceManager((ICompanyService)new FailingOperation(App.CompanyService, operation).GetTransparentProxy());
+        }
+
+        private sealed class FailingOperation : RealProxy
+        {
+            private readonly ICompanyService _service;
+            private readonly string _operation;
+
+            public FailingOperation(ICompanyService service, string operation) : base(typeof(ICompanyService))
+            {
+                _service = service;
+                _operation = operation;
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                var call = (IMethodCallMessage)message;
+                if (call.MethodName == _operation)
+                {
+                    return new ReturnMessage(new WebException("Server non raggiungibile"), call);
+                }
+                try
+                {
+                    return new ReturnMessage(call.MethodBase.Invoke(_service, call.Args), null, 0, call.LogicalCallContext, call);
+                }
+                catch (TargetInvocationException e)
+                {
+                    return new ReturnMessage(e.InnerException, call);
+                }
+            }
         }
 
         private static IEnumerable<Element> Descendants(Element element)

@@ -42,6 +42,10 @@ namespace Obmeno.Tests
                 Assert.Equal(Color.DarkGreen, row.DeliveryColor);
                 Assert.Equal(2.5m, Delivered(view, "A001"));
                 Assert.Empty(app.Host.Alerts);
+
+                // With no availability check too, a barcode not Obmeno's is refused before the server.
+                app.Scan("8001234567890");
+                Assert.Equal("Codice a barre non valido per il sistema OBMENO", app.Host.Alerts.Single().Message);
             }
         }
 
@@ -68,10 +72,13 @@ namespace Obmeno.Tests
             using (AppFixture app = AppFixture.Start())
             {
                 CustomerOrderView view = OpenOrder(app, 103);
+                Filter(app, (5, "Ordine scaffale"));
                 app.Enter("filtra articoli...", "prosc");
                 Assert.Equal("A002", Codes(view));
 
+                // In shelf order the scan rereads the rows: the search text still applies.
                 app.Scan("C0000000000000004001");
+                Assert.Equal("A002", Codes(view));
                 app.Enter("filtra articoli...", "");
 
                 Assert.Empty(app.Host.Alerts);
@@ -95,6 +102,12 @@ namespace Obmeno.Tests
                 Assert.Null(alert.Accept);
                 Assert.Equal(2.5m, Row(view, "A001").DeliveryQuantity);
                 Assert.Equal(2.5m, Delivered(view, "A001"));
+
+                // A failed availability lookup records nothing either.
+                AppFixture.FailCompanyOperation("GetAvailableQuantityDeliveryByBarcode");
+                app.Scan("C0000000000000004001");
+                Assert.Equal("Server non raggiungibile", app.Host.Alerts.Last().Message);
+                Assert.Equal(0m, Delivered(view, "A004"));
             }
         }
 
@@ -119,6 +132,10 @@ namespace Obmeno.Tests
                 Assert.Equal(2, app.Host.Alerts.Count());
                 Assert.Equal(180m, Row(view, "A003").DeliveryQuantity);
                 Assert.Equal(180m, Delivered(view, "A003"));
+
+                // A barcode not Obmeno's is refused, not offered as a quantity warning.
+                app.Scan("8001234567890");
+                Assert.Equal(("Codice a barre non valido per il sistema OBMENO", (string)null), (app.Host.Alerts.Last().Message, app.Host.Alerts.Last().Accept));
             }
         }
 
@@ -151,6 +168,12 @@ namespace Obmeno.Tests
                 Assert.Equal("filtermode_all.png", Icon(app, "FM"));
                 Assert.Equal("sortfilter_default.png", Icon(app, "Filtri"));
                 Assert.Equal(8m, Row(view, "A004").DeliveryQuantity);
+
+                // A stored line that the list no longer holds is confirmed as all lines.
+                App.AppSettings.CustomerFilterDetailSettings.ProductLineCode = "ZZ";
+                Filter(app);
+                Assert.Same(view, app.CurrentPage);
+                Assert.Equal("A002,A003,A004", Codes(view));
             }
         }
 

@@ -56,6 +56,17 @@ namespace Obmeno.Tests
                 List(app).TapItem(Orders(app).Single(order => order.Number == 104));
                 Assert.Equal("L'ordine selezionato è gia stato chiuso.", app.Host.Alerts.Last().Message);
                 Assert.IsType<CustomerOrdersView>(app.CurrentPage);
+
+                // By delivered quantity the list is read again after an order: the search text
+                // still shown still applies.
+                Toolbar(app, "Filtri");
+                ChooseSettings(app, 0, 4);
+                Toolbar(app, "Conferma");
+                app.Enter("filtra ordini...", "ri");
+                List(app).TapItem(Orders(app).Single());
+                app.Host.RunUntilIdle();
+                Back(app);
+                Assert.Equal(new[] { 102 }, Numbers(app));
             }
         }
 

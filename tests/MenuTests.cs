@@ -38,12 +38,25 @@ namespace Obmeno.Tests
                 Assert.IsType<OrdersDeliveryModeView>(app.CurrentPage);
                 Assert.Equal(0, app.Find<RadComboBox>().Single().SelectedIndex);
 
+                // Asking whether the settings can open tells no listener to ask again.
+                ToolbarItem settings = app.CurrentPage.ToolbarItems.Single(item => item.Text == "...");
+                Assert.True(settings.Command.CanExecute(null));
+
                 App.EnterpriseService = new EnterpriseServiceManager(new DeviceSettingsService());
-                ((IMenuItemController)app.CurrentPage.ToolbarItems.Single(item => item.Text == "...")).Activate();
+                ((IMenuItemController)settings).Activate();
                 app.Host.RunUntilIdle();
 
                 Assert.IsType<OrdersDeliveryModeUserSettingsView>(app.CurrentPage);
                 Assert.Equal(string.Join(Environment.NewLine, DeviceSettings) + Environment.NewLine, app.Texts().Single());
+
+                // A settings service that cannot be reached is said, and the page stays empty.
+                app.CurrentPage.Navigation.PopAsync();
+                app.Host.RunUntilIdle();
+                App.EnterpriseService = new EnterpriseServiceManager(new DeviceSettingsService { Unreachable = true });
+                ((IMenuItemController)settings).Activate();
+                app.Host.RunUntilIdle();
+                Assert.Equal("Server non raggiungibile", app.Host.Alerts.Single().Message);
+                Assert.Empty(app.Texts());
             }
         }
 
@@ -55,12 +68,18 @@ namespace Obmeno.Tests
         {
             public string Url { get; set; }
 
+            public bool Unreachable { get; set; }
+
             public Task<int> ActivateToken(string token) => Task.FromResult(0);
 
             public Task<Guid> GetDeviceIdByToken(string token) => Task.FromResult(Guid.Empty);
 
             public Task<string[]> GetGlobalAppSettings(Guid deviceId, string appCode, string appType)
             {
+                if (Unreachable)
+                {
+                    throw new System.Net.WebException("Server non raggiungibile");
+                }
                 bool ours = deviceId == App.ObmenoApp.DeviceGuid && appCode == "MDEORD" && appType == "A";
                 return Task.FromResult(ours ? DeviceSettings : new string[0]);
             }

@@ -17,7 +17,7 @@ namespace Obmeno.DeliveryOrder.Models
         {
             this.Code = row["cod_dep"].ToString();
             this.Description = row["des_dep"].ToString();
-            this.IsEmpty = true;
+            this.IsEmpty = false;
         }
 
         public bool IsEmpty { get; }

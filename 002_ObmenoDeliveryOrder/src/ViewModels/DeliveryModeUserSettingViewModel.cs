@@ -1,6 +1,7 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using System;
 using System.Text;
+using Xamarin.Forms;
 
 namespace Obmeno.DeliveryOrder.ViewModels
 {
@@ -41,23 +42,29 @@ namespace Obmeno.DeliveryOrder.ViewModels
         /// </summary>
         public async void Initialize()
         {
-            // The settings are looked up by device, application code and application type.
-            var deviceGuid = App.ObmenoApp.DeviceGuid;
-            var appCode = App.ObmenoApp.AppCode;
-            var apptype = App.ObmenoApp.AppType;
-
-            // Initialize is async void, so the caller cannot await it, and an exception thrown
-            // here is not caught by this method.
-            var settings = await App.EnterpriseService.GetGlobalAppSettings(deviceGuid, appCode, apptype);
-
-            foreach (var setting in settings)
+            try
             {
-                // The builder is never cleared, so calling Initialize a second time appends the
-                // settings again after the first copy.
-                _builder.Append(setting + Environment.NewLine);
-            }
+                // The settings are looked up by device, application code and application type.
+                var deviceGuid = App.ObmenoApp.DeviceGuid;
+                var appCode = App.ObmenoApp.AppCode;
+                var apptype = App.ObmenoApp.AppType;
 
-            Settings = _builder.ToString();
+                // Initialize is async void, so the caller cannot await it: a failure is shown here.
+                var settings = await App.EnterpriseService.GetGlobalAppSettings(deviceGuid, appCode, apptype);
+
+                foreach (var setting in settings)
+                {
+                    // The builder is never cleared, so calling Initialize a second time appends the
+                    // settings again after the first copy.
+                    _builder.Append(setting + Environment.NewLine);
+                }
+
+                Settings = _builder.ToString();
+            }
+            catch (Exception ex)
+            {
+                await Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok");
+            }
         }
     }
 }

@@ -320,8 +320,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 // always calculated from _source.
                 Rows = new ObservableCollection<OrderDeliverdRowModel>(_source.OrderByDescending(f => f.RowNumber));
 
-                // If the load fails, IsLoading stays true and TotalInfo is not refreshed, because
-                // the catch only shows the message.
+                // If the load fails, the catch clears IsLoading and TotalInfo is not refreshed.
                 IsLoading = false;
                 // TotalInfo is a computed property with no change notice of its own, so it has to
                 // be raised by hand after _source is replaced.
@@ -332,6 +331,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 // This uses the application's main page, not _page, so the alert does not depend
                 // on the page passed to the constructor.
                 await Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok");
+                IsLoading = false;
             }
         }
 

@@ -315,10 +315,6 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
             public bool CanExecute(object parameter)
             {
-                // CanExecuteChanged is raised on every CanExecute query, so a listener that
-                // queries again inside its handler will recurse.
-                CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-
                 return true;
             }
 

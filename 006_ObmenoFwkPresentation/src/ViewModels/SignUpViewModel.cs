@@ -44,7 +44,7 @@ namespace Obmeno.Fwk.Presentation.ViewModels
 				}
 				catch (Exception es)
 				{
-					string message = es.Message;
+					this.Info = es.Message;
 				}
 			}, delegate ()
 			{

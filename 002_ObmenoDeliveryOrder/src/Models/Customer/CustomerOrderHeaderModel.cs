@@ -60,6 +60,7 @@ namespace Obmeno.DeliveryOrder.Models.Customer {
         // Quantità
         [ObservableProperty]
         [NotifyPropertyChangedFor(nameof(OrderQuantityFormatted))]
+        [NotifyPropertyChangedFor(nameof(DeliveryLevel))]
         [NotifyPropertyChangedFor(nameof(DeltaQuantity))]
         [NotifyPropertyChangedFor(nameof(DeltaQuantityFormatted))]
         [NotifyPropertyChangedFor(nameof(DeliveryColor))]

@@ -146,19 +146,19 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
       }
 
       /// <summary>
-      /// Every selection except ProductSubGroup must be non-null here; a missing subgroup is saved
-      /// as "-1".
+      /// A selection left null (its stored code is not in the list) is saved with no code, which the
+      /// filters read as all; a missing subgroup is saved as "-1".
       /// </summary>
       public CustomerUserFilterDetailModel GetFilterParams()
       {
          return new CustomerUserFilterDetailModel
          {
-            OrderRowsFilterModeCode = OrderRowsFilterMode.Code,
-            ProductGroupsCode = ProductGroup.Code,
+            OrderRowsFilterModeCode = OrderRowsFilterMode?.Code,
+            ProductGroupsCode = ProductGroup?.Code,
             ProductSubGroupCode = ProductSubGroup?.Code ?? "-1",
-            ProductLineCode = ProductLine.Code,
-            ProductStatisticsGroupCode = ProductStatisticsGroup.Code,
-            SortingMode = EnumerateHelper.GetValue<OrdersSortingModeByItemType>(ItemSortingMode.Code),
+            ProductLineCode = ProductLine?.Code,
+            ProductStatisticsGroupCode = ProductStatisticsGroup?.Code,
+            SortingMode = EnumerateHelper.GetValue<OrdersSortingModeByItemType>(ItemSortingMode?.Code),
          };
       }
 

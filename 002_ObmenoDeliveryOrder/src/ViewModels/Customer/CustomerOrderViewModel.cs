@@ -236,9 +236,8 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                 // Details is filled unfiltered first, then replaced at once by ApplyFilters with
                 // the filtered and sorted list.
                 this.Details = new ObservableCollection<CustomerOrderDetailModel>(_source);
-                // This applies only the settings filters and sorting. It passes no text, so any
-                // FilterText still set is not applied here.
-                this.ApplyFilters();
+                // This applies the settings filters and sorting with the FilterText still set.
+                this.ApplyFilter(this.FilterText);
             }
             catch (Exception ex)
             {
@@ -322,7 +321,10 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
 
             catch (Exception ex)
             {
+                // A failed availability lookup rejects the row like an insufficient quantity.
                 await _page.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok");
+                this.ValidationReason = ex.Message;
+                return false;
             }
             finally
             {
@@ -349,11 +351,11 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
 
                 var isChecked = await IsValidRow(barcode);
                 // False here can also mean the barcode failed the format check, not only the
-                // quantity check.
+                // quantity check: that is refused as in the blocking mode, whatever the order's mode.
                 if (!isChecked)
                 {
                     // Verifica modalità di controllo quantità disponibile.
-                    switch (this.Header.CheckExistQuantityMode)
+                    switch (barcode.IsObmenoBarcode() ? this.Header.CheckExistQuantityMode : DetailCheckExistQuantityModeType.Blocking)
                     {
                         // Nessun controllo.
                         case DetailCheckExistQuantityModeType.None:

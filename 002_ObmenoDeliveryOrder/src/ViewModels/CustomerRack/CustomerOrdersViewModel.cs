@@ -140,8 +140,8 @@ namespace Obmeno.DeliveryOrder.ViewModels.CustomerRack
                 // The unfiltered list is shown first. ApplyFilters then replaces it with the
                 // filtered, sorted result.
                 Orders = new ObservableCollection<CustomerOrderHeaderModel>(_source);
-                // The empty text means only the state filter and the sorting apply here.
-                ApplyFilters();
+                // The search text still shown applies with the state filter and the sorting.
+                ApplyFilters(FilterText);
             }
             catch (System.Exception ex)
             {
