@@ -117,7 +117,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
             ProductGroupEnabled = ProductGroups.Count > 1;
 
             ProductSubGroups = new ObservableCollection<Models.CodeDescriptionModel>();
-            ProductSubGroups = await App.CompanyService.GetProductSubGroupListAsync(ProductGroup.Code);
+            ProductSubGroups = await App.CompanyService.GetProductSubGroupListAsync(ProductGroup?.Code ?? "-1");
             ProductSubGroup = ProductSubGroups.FirstOrDefault(s => s.Code.Equals(filters.ProductSubGroupCode));
 
             ProductLines = await App.CompanyService.GetProductLineListAsync();
@@ -146,18 +146,18 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
       }
 
       /// <summary>
-      /// A selection left null (its stored code is not in the list) is saved with no code, which the
-      /// filters read as all; a missing subgroup is saved as "-1".
+      /// A selection left null (its stored code is not in the list) is saved as its "all" entry:
+      /// "A" for the row state, "-1" for the product lists.
       /// </summary>
       public CustomerUserFilterDetailModel GetFilterParams()
       {
          return new CustomerUserFilterDetailModel
          {
-            OrderRowsFilterModeCode = OrderRowsFilterMode?.Code,
-            ProductGroupsCode = ProductGroup?.Code,
+            OrderRowsFilterModeCode = OrderRowsFilterMode?.Code ?? "A",
+            ProductGroupsCode = ProductGroup?.Code ?? "-1",
             ProductSubGroupCode = ProductSubGroup?.Code ?? "-1",
-            ProductLineCode = ProductLine?.Code,
-            ProductStatisticsGroupCode = ProductStatisticsGroup?.Code,
+            ProductLineCode = ProductLine?.Code ?? "-1",
+            ProductStatisticsGroupCode = ProductStatisticsGroup?.Code ?? "-1",
             SortingMode = EnumerateHelper.GetValue<OrdersSortingModeByItemType>(ItemSortingMode?.Code),
          };
       }
@@ -176,18 +176,25 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
          // Para que solo se cargue este código al seleccionar la propiedad ProductGroup
          if (e.PropertyName == "ProductGroup")
          {
-            // Setting ProductGroup in Initialize also reaches this branch. ProductGroup must be
-            // non-null, since its code keys the subgroup list.
-            ProductSubGroups = await App.CompanyService.GetProductSubGroupListAsync(ProductGroup.Code);
+            // Setting ProductGroup in Initialize also reaches this branch. With no group the list
+            // of the "all" group ("-1") is read; a failing call is shown, as this is async void.
+            try
+            {
+               ProductSubGroups = await App.CompanyService.GetProductSubGroupListAsync(ProductGroup?.Code ?? "-1");
 
-            //Si no viene ninguna subfamilia seleccionar ALL
-            if (ProductSubGroups.Count == 1)
-               filters.ProductSubGroupCode = "-1";
+               //Si no viene ninguna subfamilia seleccionar ALL
+               if (ProductSubGroups.Count == 1)
+                  filters.ProductSubGroupCode = "-1";
 
-            ProductSubGroup = ProductSubGroups.FirstOrDefault(s => s.Code.Equals(filters.ProductSubGroupCode));
-            // Enabled with a single entry, unlike the other lists, which need more than one
-            // option.
-            ProductSubGroupEnabled = ProductSubGroups.Any();
+               ProductSubGroup = ProductSubGroups.FirstOrDefault(s => s.Code.Equals(filters.ProductSubGroupCode));
+               // Enabled with a single entry, unlike the other lists, which need more than one
+               // option.
+               ProductSubGroupEnabled = ProductSubGroups.Any();
+            }
+            catch (Exception x)
+            {
+               await Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, x.Message, "Ok");
+            }
          }
 
          // Null or empty codes are skipped so an unset selection never overwrites a stored code.
