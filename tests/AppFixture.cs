@@ -201,11 +201,14 @@ namespace Obmeno.Tests
 
         /// <summary>
         /// From now on the app's company service fails the named operation as the network does
-        /// (the call throws) and hands every other call on to the service it had.
+        /// (the call throws) and hands every other call on to the service it had, which it returns
+        /// to be put back.
         /// </summary>
-        public static void FailCompanyOperation(string operation)
+        public static CompanyServiceManager FailCompanyOperation(string operation)
         {
-            App.CompanyService = new CompanyServiceManager((ICompanyService)new FailingOperation(App.CompanyService, operation).GetTransparentProxy());
+            CompanyServiceManager service = App.CompanyService;
+            App.CompanyService = new CompanyServiceManager((ICompanyService)new FailingOperation(service, operation).GetTransparentProxy());
+            return service;
         }
 
         private sealed class FailingOperation : RealProxy

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Obmeno.DeliveryOrder;
 using Obmeno.DeliveryOrder.Models;
 using Obmeno.DeliveryOrder.Models.Customer;
 using Obmeno.DeliveryOrder.Views;
@@ -91,6 +92,33 @@ namespace Obmeno.Tests
                 Assert.Empty(app.Host.Alerts);
                 Assert.Contains("3.000", app.Texts());
                 Assert.Equal(new double?[] { 0, 0, 0 }, app.Find<RadNumericInput>().Select(input => input.Value));
+                Back(app);
+                Assert.Equal(3m, Row(rows, "A003").DeliveryQuantity);
+            }
+        }
+
+        [Fact]
+        public void OnTheQuantityPageAnAddThatFailsKeepsWhatWasEnteredToAddAgain()
+        {
+            using (AppFixture app = AppFixture.Start())
+            {
+                RadListView rows = OpenOrder(app, "Bar Centrale");
+                rows.SwipeItem(Row(rows, "A003"), 70);
+                app.Host.RunUntilIdle();
+                app.Scan("C0000000000000003001");
+                Increase(app, 0, 2);
+                // The add fails; then the network is back.
+                var service = AppFixture.FailCompanyOperation("AddDeliveryOrderRowByQuantity");
+
+                ((IMenuItemController)AddRow(app)).Activate();
+                app.Host.RunUntilIdle();
+                Assert.Equal(new double?[] { 2, 12, 18 }, app.Find<RadNumericInput>().Select(input => input.Value));
+                App.CompanyService = service;
+                ((IMenuItemController)AddRow(app)).Activate();
+                app.Host.RunUntilIdle();
+
+                Assert.Single(app.Host.Alerts);
+                Assert.Contains("3.000", app.Texts());
                 Back(app);
                 Assert.Equal(3m, Row(rows, "A003").DeliveryQuantity);
             }

@@ -52,6 +52,13 @@ namespace Obmeno.Tests
                 Assert.Equal(new[] { "A001", "A002", "A003", "A004" }, Codes(items));
                 Assert.True(App.AppSettings.ItemFilterHeaderSettings.IsEmpty);
                 Assert.Empty(app.Host.Alerts);
+
+                // A stored line that the list no longer holds is confirmed as all lines.
+                App.AppSettings.ItemFilterHeaderSettings.ProductLineCode = "ZZ";
+                Toolbar(app, "Filtri");
+                Toolbar(app, "Conferma");
+                Assert.IsType<ItemItemsOrderView>(app.CurrentPage);
+                Assert.Equal(new[] { "A001", "A002", "A003", "A004" }, Codes(items));
             }
         }
 
@@ -68,6 +75,7 @@ namespace Obmeno.Tests
                 Assert.Equal(new[] { "A004" }, Codes(items));
 
                 Toolbar(app, "Filtri");
+                Assert.True(app.Find<RadComboBox>().ElementAt(2).IsEnabled);
                 Toolbar(app, "Conferma");
                 Assert.Equal(new[] { "A004" }, Codes(items));
             }
@@ -131,7 +139,11 @@ namespace Obmeno.Tests
                 ((IButtonController)parcels).SendClicked();
                 ((IButtonController)parcels).SendClicked();
                 app.Host.RunUntilIdle();
-                Toolbar(app, "Aggiungi riga");
+                // A second tap while the first add is under way adds nothing.
+                var add = (IMenuItemController)app.CurrentPage.ToolbarItems.Single(item => item.Text == "Aggiungi riga");
+                add.Activate();
+                add.Activate();
+                app.Host.RunUntilIdle();
                 Back(app);
                 Assert.Equal(2m, verdi.DeliveryQuantity);
 
@@ -184,6 +196,79 @@ namespace Obmeno.Tests
 
                 Assert.Equal(2, app.Host.Alerts.Count(alert => alert.Message == "Quantità disponibile non sufficiente. Vuoi proseguire?"));
                 Assert.Equal(new[] { 61m, 120m }, orders.ItemsSource.Cast<ItemOrderDetailModel>().Select(order => order.DeliveryQuantity));
+            }
+        }
+
+        [Fact]
+        public void AScanIntoAnOrderHiddenByTheSearchTextUpdatesThatOrder()
+        {
+            using (AppFixture app = AppFixture.Start())
+            {
+                RadListView orders = OpenOrders(app, OpenItems(app), "A001");
+                app.Enter("filtra articoli...", "rist");
+
+                app.Scan("C0000000000000001001");
+                app.Enter("filtra articoli...", "");
+
+                Assert.Empty(app.Host.Alerts);
+                Assert.Equal(new[] { 2.5m, 2.5m, 0m }, orders.ItemsSource.Cast<ItemOrderDetailModel>().Select(order => order.DeliveryQuantity));
+            }
+        }
+
+        [Fact]
+        public void OnTheOrdersOfABlockingItemAScanWhoseStockCannotBeReadRecordsNothing()
+        {
+            using (AppFixture app = AppFixture.Start())
+            {
+                RadListView orders = OpenOrders(app, OpenItems(app), "A001");
+                AppFixture.FailCompanyOperation("GetAvailableQuantityDeliveryByBarcode");
+
+                app.Scan("C0000000000000001001");
+
+                Assert.Equal(new[] { 0m, 2.5m, 0m }, orders.ItemsSource.Cast<ItemOrderDetailModel>().Select(order => order.DeliveryQuantity));
+            }
+        }
+
+        [Fact]
+        public void ClosingASwipedPageWhileTheServerIsDownSaysWhy()
+        {
+            using (AppFixture app = AppFixture.Start())
+            {
+                RadListView orders = OpenOrders(app, OpenItems(app), "A003");
+                ItemOrderDetailModel verdi = orders.ItemsSource.Cast<ItemOrderDetailModel>().Single(order => order.Customer == "Supermercato Verdi");
+                foreach (double offset in new[] { 70, -70 })
+                {
+                    orders.SwipeItem(verdi, offset);
+                    app.Host.RunUntilIdle();
+                    app.Server.Stop();
+                    Back(app);
+                    app.Server.Start(app.Server.Port);
+                }
+
+                Assert.Equal(2, app.Host.Alerts.Count);
+                Assert.IsType<ItemOrdersItemView>(app.CurrentPage);
+            }
+        }
+
+        [Fact]
+        public void TheQuantityPageOpenedWhileTheServerIsDownAddsOnceItIsBack()
+        {
+            using (AppFixture app = AppFixture.Start())
+            {
+                RadListView orders = OpenOrders(app, OpenItems(app), "A003");
+                ItemOrderDetailModel bar = orders.ItemsSource.Cast<ItemOrderDetailModel>().Single(order => order.Customer == "Bar Centrale");
+                app.Server.Stop();
+                orders.SwipeItem(bar, 70);
+                app.Host.RunUntilIdle();
+                app.Server.Start(app.Server.Port);
+
+                app.Scan("C0000000000000003001");
+                ((IButtonController)app.Find<Button>().First(button => button.AutomationId == "NumericIncreaseButton")).SendClicked();
+                app.Host.RunUntilIdle();
+                Toolbar(app, "Aggiungi riga");
+                Back(app);
+
+                Assert.Equal(2m, bar.DeliveryQuantity);
             }
         }
 

@@ -154,10 +154,11 @@ namespace Obmeno.DeliveryOrder.ViewModels
                     // 1° Controllo Quantità disponibili
                     if (!await IsValidRowByCustomer(barcode))
                     {
-                        // The mode is read a second time here because IsValidRowByCustomer returns
-                        // false both for a bad barcode and for low stock. With None a null
-                        // or empty barcode falls through to BarcodeReceivedByCustomer, which then
-                        // reads barcode.BarcodeString.
+                        // IsValidRowByCustomer returns false both for a bad barcode, already reported,
+                        // which stops here in every mode, and for low stock, for which the mode is
+                        // read a second time here.
+                        if (string.IsNullOrEmpty(barcode?.BarcodeString))
+                            return false;
                         switch (HeaderCustomer.CheckExistQuantityMode)
                         {
                             case DetailCheckExistQuantityModeType.None:
@@ -199,6 +200,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
                     {
                         // Same flow as the customer branch, but the mode comes from HeaderItem. In
                         // this view the header is the item and the detail is the order row.
+                        if (string.IsNullOrEmpty(barcode?.BarcodeString))
+                            return false;
                         switch (HeaderItem.CheckExistQuantityMode)
                         {
                             case DetailCheckExistQuantityModeType.None:
@@ -232,8 +235,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
         /// <summary>
         /// Returns false and sets ValidationReason when the barcode is missing or stock is short.
-        /// An exception is shown in an alert and then counted as valid, so a failed availability
-        /// lookup never blocks the scan.
+        /// An exception is shown in an alert and then counted as a failed check, with the error as
+        /// its reason.
         /// </summary>
         public async Task<bool> IsValidRowByCustomer(ObmenoBarcode barcode)
         {
@@ -287,11 +290,12 @@ namespace Obmeno.DeliveryOrder.ViewModels
             catch (Exception ex)
             {
                 await _page.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok");
+                ValidationReason = ex.Message;
+                return false;
             }
 
-            // Reached when the stock is enough, when the mode is unknown, or after a caught
-            // exception. All of these clear the reason so that an earlier message cannot be shown
-            // again.
+            // Reached when the stock is enough or when the mode is unknown. Both clear the reason
+            // so that an earlier message cannot be shown again.
             ValidationReason = string.Empty;
             return true;
         }
@@ -349,6 +353,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
             catch (Exception ex)
             {
                 await _page.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok");
+                ValidationReason = ex.Message;
+                return false;
             }
 
             ValidationReason = string.Empty;

@@ -162,10 +162,9 @@ namespace Obmeno.DeliveryOrder.ViewModels
 						Ums = await App.CompanyService.GetUmsByItemAsync(Header2.WarehouseItemCode);
 						break;
 				}
-				// If the call throws, this is skipped and IsLoading stays true.
-				IsLoading = false;
 			}
 			catch (Exception ex) { await Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok"); }
+			finally { IsLoading = false; }
 		}
 
 		/// <summary>
@@ -238,8 +237,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		}
 
 		/// <summary>
-		/// On failure an empty GoodsQuantity is returned, so the callers write its default values
-		/// into the fields.
+		/// On failure the current quantities are returned, so the callers leave the fields as they
+		/// are.
 		/// </summary>
 		private async Task<GoodsQuantity> GetQuantityByConversions(string warehouseItemCode, string umCode, decimal quantity)
 		{
@@ -248,7 +247,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 				return await App.CompanyService.GetQuantityByConversions(warehouseItemCode, umCode, quantity);
 			}
 			catch (Exception ex) { await _page.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok"); }
-			return new GoodsQuantity();
+			return new GoodsQuantity { Net = Net, Pieces = Pieces, Parcels = Parcels };
 		}
 
 		/// <summary>
@@ -361,14 +360,15 @@ namespace Obmeno.DeliveryOrder.ViewModels
 			return true;
 		}
 
-		private async Task AddDeliveryOrderRowByQuantity(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid, string barcode, decimal goodsQuantity, string umCode, decimal net, int pieces, int parcels, int pallets)
+		private async Task<bool> AddDeliveryOrderRowByQuantity(Guid deliveryGuid, Guid orderGuid, Guid orderRowGuid, string barcode, decimal goodsQuantity, string umCode, decimal net, int pieces, int parcels, int pallets)
 		{
 			try
 			{
 				await App.CompanyService.AddDeliveryOrderRowByQuantity(deliveryGuid, orderGuid, orderRowGuid, barcode, goodsQuantity, umCode, net, pieces, parcels, pallets);
-
+				return true;
 			}
 			catch (Exception ex) { await _page.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok"); }
+			return false;
 		}
 
 		/// <summary>
@@ -683,6 +683,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		{
 			try
 			{
+				// Disables the add button until this add ends, so a second tap adds nothing.
+				IsLoading = true;
 				switch (_viewMode)
 				{
 					case ViewModeType.ByCustomer:
@@ -700,9 +702,9 @@ namespace Obmeno.DeliveryOrder.ViewModels
 						if (!await IsValidRowByCustomer(barcode, quantity, um, net, pieces, parcels, 0))
 						{
 							// Blocking mode stops here. NotBlocking mode continues only when the user
-							// answers yes. A failure on barcode, quantity or unit yields a reason,
-							// so in None mode the row is still sent.
-							switch (Header1.CheckExistQuantityMode)
+							// answers yes. A zero quantity stops here in every mode (barcode and
+							// unit are already required by AddRow_CanExecute).
+							switch (quantity > decimal.Zero ? Header1.CheckExistQuantityMode : DetailCheckExistQuantityModeType.Blocking)
 							{
 								case DetailCheckExistQuantityModeType.None:
 									break;
@@ -720,9 +722,10 @@ namespace Obmeno.DeliveryOrder.ViewModels
 							}
 						}
 
-						// Errors are shown inside the helper and not rethrown, so the line is
-						// reloaded and the inputs reset even when adding failed.
-						await AddDeliveryOrderRowByQuantity(deliveryGuid, orderGuid, orderRowGuid, barcode, quantity, um, net, pieces, parcels, 0);
+						// Errors are shown inside the helper, which then returns false, so a failed
+						// add keeps the line and the inputs as they are.
+						if (!await AddDeliveryOrderRowByQuantity(deliveryGuid, orderGuid, orderRowGuid, barcode, quantity, um, net, pieces, parcels, 0))
+							return;
 						// The order line is reloaded from the service so ordered, delivered and
 						// remaining amounts show the server totals instead of values computed
 						// locally.
@@ -763,7 +766,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 						decimal quantity1 = GetQuantity(calculateFieldName1, net1, pieces1, parcels1, 0);
 						if (!await IsValidRowByItem(barcode1, quantity1, um1, net1, pieces1, parcels1, 0))
 						{
-							switch (Header2.CheckExistQuantityMode)
+							switch (quantity1 > decimal.Zero ? Header2.CheckExistQuantityMode : DetailCheckExistQuantityModeType.Blocking)
 							{
 								case DetailCheckExistQuantityModeType.None:
 									break;
@@ -781,7 +784,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 							}
 						}
 
-						await AddDeliveryOrderRowByQuantity(deliveryGuid1, orderGuid1, orderRowGuid1, barcode1, quantity1, um1, net1, pieces1, parcels1, 0);
+						if (!await AddDeliveryOrderRowByQuantity(deliveryGuid1, orderGuid1, orderRowGuid1, barcode1, quantity1, um1, net1, pieces1, parcels1, 0))
+							return;
 						Detail2 = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid1, orderGuid1, orderRowGuid1);
 						OrderQuantityDescription = Detail2.OrderQuantityFormatted;
 						OrderQuantitiesFormatted = Detail2.OrderQuantitiesFormatted;
@@ -810,16 +814,20 @@ namespace Obmeno.DeliveryOrder.ViewModels
 			{
 				await _page.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "OK");
 			}
+			finally
+			{
+				IsLoading = false;
+			}
 		}
 
 		/// <summary>
-		/// A row can be added only with a scanned barcode, a resolved item, a unit and all three
-		/// quantities positive. In Package mode pieces are not editable, so they only become
-		/// positive through the AveragePieces conversion.
+		/// A row can be added only while nothing is loading or being added, with a scanned barcode,
+		/// a resolved item, a unit and all three quantities positive. In Package mode pieces are not
+		/// editable, so they only become positive through the AveragePieces conversion.
 		/// </summary>
 		private bool AddRow_CanExecute()
 		{
-			return !string.IsNullOrEmpty(Barcode) && !string.IsNullOrEmpty(BarcodeItemCode) && !string.IsNullOrEmpty(BarcodeItemDescription) && !string.IsNullOrEmpty(UmCode) && Pieces > 0 && Parcels > 0 && Net > decimal.Zero;
+			return !IsLoading && !string.IsNullOrEmpty(Barcode) && !string.IsNullOrEmpty(BarcodeItemCode) && !string.IsNullOrEmpty(BarcodeItemDescription) && !string.IsNullOrEmpty(UmCode) && Pieces > 0 && Parcels > 0 && Net > decimal.Zero;
 		}
 
 		private async void GoToEntryBarcode_Execute()
@@ -847,8 +855,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		}
 
 		/// <summary>
-		/// Net steps by 0.1. Decrease only runs while net is positive, so a value that is not a
-		/// multiple of 0.1 can go below zero once.
+		/// Net steps by 0.1. Decrease only runs while net is positive and stops at zero, so a value
+		/// that is not a multiple of 0.1 never goes below zero.
 		/// </summary>
 		private void NetIncrease_Execute()
 		{
@@ -871,7 +879,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 			{
 				if (Net > decimal.Zero)
 				{
-					Net -= 0.1M;
+					Net = Math.Max(Net - 0.1M, decimal.Zero);
 					NetChanged();
 				}
 			}

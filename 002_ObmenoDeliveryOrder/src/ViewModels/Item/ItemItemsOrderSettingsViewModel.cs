@@ -151,9 +151,10 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 
 				// Subgroups depend on the chosen group, so they load only after the group
 				// selection is set.
-				this.ProductSubGroups = await App.CompanyService.GetProductSubGroupListAsync(ProductGroup.Code);
+				this.ProductSubGroups = await App.CompanyService.GetProductSubGroupListAsync(ProductGroup?.Code ?? "-1");
 
 				this.ProductSubGroup = this.ProductSubGroups.FirstOrDefault(s => s.Code.Equals(filters.ProductSubGroupCode));
+				ProductSubGroupEnabled = ProductSubGroups.Any();
 
 				this.ProductLines = await App.CompanyService.GetProductLineListAsync();
 
@@ -179,12 +180,12 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 		{
 			return new ItemUserFilterHeaderModel
 			{
-				OrderRowsFilterModeCode = this.OrderRowsFilterMode.Code,
-				ProductGroupsCode = this.ProductGroup.Code,
+				OrderRowsFilterModeCode = this.OrderRowsFilterMode?.Code ?? "A",
+				ProductGroupsCode = this.ProductGroup?.Code ?? "-1",
 				ProductSubGroupCode = this.ProductSubGroup?.Code ?? "-1",
-				ProductLineCode = this.ProductLine.Code,
-				ProductStatisticsGroupCode = this.ProductStatisticsGroup.Code,
-				SortingMode = ItemSortingMode.Code.GetValue<OrdersSortingModeByItemType>()
+				ProductLineCode = this.ProductLine?.Code ?? "-1",
+				ProductStatisticsGroupCode = this.ProductStatisticsGroup?.Code ?? "-1",
+				SortingMode = (ItemSortingMode?.Code).GetValue<OrdersSortingModeByItemType>()
 			};
 		}
 
@@ -203,15 +204,22 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 			switch (e.PropertyName)
 			{
 				case nameof(ProductGroup):
-					this.ProductSubGroups = await App.CompanyService.GetProductSubGroupListAsync(this.ProductGroup.Code);
-					// With exactly one subgroup returned, the stored code is forced to "-1" before
-					// matching. The selection is then the entry coded "-1", or null if there is
-					// none.
-					if (ProductSubGroups.Count == 1) filters.ProductSubGroupCode = "-1";
-					this.ProductSubGroup = this.ProductSubGroups.FirstOrDefault(s => s.Code.Equals(filters.ProductSubGroupCode));
-					// Unlike the other lists, which need more than one entry, subgroups are
-					// enabled whenever any exist.
-					ProductSubGroupEnabled = ProductSubGroups.Any();
+					try
+					{
+						this.ProductSubGroups = await App.CompanyService.GetProductSubGroupListAsync(this.ProductGroup?.Code ?? "-1");
+						// With exactly one subgroup returned, the stored code is forced to "-1" before
+						// matching. The selection is then the entry coded "-1", or null if there is
+						// none.
+						if (ProductSubGroups.Count == 1) filters.ProductSubGroupCode = "-1";
+						this.ProductSubGroup = this.ProductSubGroups.FirstOrDefault(s => s.Code.Equals(filters.ProductSubGroupCode));
+						// Unlike the other lists, which need more than one entry, subgroups are
+						// enabled whenever any exist.
+						ProductSubGroupEnabled = ProductSubGroups.Any();
+					}
+					catch (Exception ex)
+					{
+						await Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, ex.Message, "Ok");
+					}
 
 					break;
 

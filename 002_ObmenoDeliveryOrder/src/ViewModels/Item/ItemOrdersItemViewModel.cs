@@ -71,8 +71,8 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 
                     ItemDeliveryMode1View itemDeliveryMode1View = new ItemDeliveryMode1View();
                     // Subscribed before the page is pushed so that, whenever the delivery page
-                    // closes, the row's delivered quantity, pieces, parcels and pallets are
-                    // reloaded from the server and the header follows the reloaded quantity.
+                    // closes, the row's delivered quantity, pieces, parcels and pallets and the
+                    // header's delivered quantity for the whole item are reloaded from the server.
                     itemDeliveryMode1View.Disappearing += async (sender, args) =>
                     {
                         try
@@ -83,7 +83,7 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                             detail.DeliveryParcels = detail_updated.DeliveryParcels;
                             detail.DeliveryPallets = detail_updated.DeliveryPallets;
 
-                            this.Header.DeliveryQuantity = detail_updated.DeliveryQuantity;
+                            this.Header.DeliveryQuantity = (await App.CompanyService.GetOrderByItemAsync(this.Header.DeliveryGuid, this.Header.WarehouseItemCode)).DeliveryQuantity;
                         }
                         catch (Exception exception)
                         {
@@ -111,21 +111,27 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 
                         ItemDeliveryMode2View itemDeliveryMode2View = new ItemDeliveryMode2View();
                         itemDeliveryMode2View.InitializeByItem(this.Header, detail);
-                        // Unlike the tap handler this refresh has no try/catch, so a failing
-                        // reload is not shown to the user.
+                        // As in the tap handler, a failing reload is shown to the user.
                         itemDeliveryMode2View.Disappearing += async (sender, args) =>
                         {
-                            Guid deliveryGuid = detail.DeliveryGuid;
-                            Guid orderGuid = detail.OrderGuid;
-                            Guid orderRowGuid = detail.OrderRowGuid;
-                            ItemOrderDetailModel detail_updated = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid, orderGuid, orderRowGuid);
+                            try
+                            {
+                                Guid deliveryGuid = detail.DeliveryGuid;
+                                Guid orderGuid = detail.OrderGuid;
+                                Guid orderRowGuid = detail.OrderRowGuid;
+                                ItemOrderDetailModel detail_updated = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid, orderGuid, orderRowGuid);
 
-                            detail.DeliveryQuantity = detail_updated.DeliveryQuantity;
-                            detail.DeliveryPieces = detail_updated.DeliveryPieces;
-                            detail.DeliveryParcels = detail_updated.DeliveryParcels;
-                            detail.DeliveryPallets = detail_updated.DeliveryPallets;
+                                detail.DeliveryQuantity = detail_updated.DeliveryQuantity;
+                                detail.DeliveryPieces = detail_updated.DeliveryPieces;
+                                detail.DeliveryParcels = detail_updated.DeliveryParcels;
+                                detail.DeliveryPallets = detail_updated.DeliveryPallets;
 
-                            this.Header.DeliveryQuantity = detail_updated.DeliveryQuantity;
+                                this.Header.DeliveryQuantity = (await App.CompanyService.GetOrderByItemAsync(this.Header.DeliveryGuid, this.Header.WarehouseItemCode)).DeliveryQuantity;
+                            }
+                            catch (Exception exception)
+                            {
+                                await this._page.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "OK");
+                            }
                         };
                         // Mode 2 data is read before navigation so the page opens already filled.
                         await itemDeliveryMode2View.ViewModel.Read();
@@ -139,17 +145,24 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                         orderDeliveryRowView.Initialize(this.Header, detail);
                         orderDeliveryRowView.Disappearing += async (sender, args) =>
                         {
-                            Guid deliveryGuid = detail.DeliveryGuid;
-                            Guid orderGuid = detail.OrderGuid;
-                            Guid orderRowGuid = detail.OrderRowGuid;
-                            var detail_updated = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid, orderGuid, orderRowGuid);
+                            try
+                            {
+                                Guid deliveryGuid = detail.DeliveryGuid;
+                                Guid orderGuid = detail.OrderGuid;
+                                Guid orderRowGuid = detail.OrderRowGuid;
+                                var detail_updated = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid, orderGuid, orderRowGuid);
 
-                            detail.DeliveryQuantity = detail_updated.DeliveryQuantity;
-                            detail.DeliveryPieces = detail_updated.DeliveryPieces;
-                            detail.DeliveryParcels = detail_updated.DeliveryParcels;
-                            detail.DeliveryPallets = detail_updated.DeliveryPallets;
+                                detail.DeliveryQuantity = detail_updated.DeliveryQuantity;
+                                detail.DeliveryPieces = detail_updated.DeliveryPieces;
+                                detail.DeliveryParcels = detail_updated.DeliveryParcels;
+                                detail.DeliveryPallets = detail_updated.DeliveryPallets;
 
-                            this.Header.DeliveryQuantity = detail_updated.DeliveryQuantity;
+                                this.Header.DeliveryQuantity = (await App.CompanyService.GetOrderByItemAsync(this.Header.DeliveryGuid, this.Header.WarehouseItemCode)).DeliveryQuantity;
+                            }
+                            catch (Exception exception)
+                            {
+                                await this._page.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "OK");
+                            }
                         };
                         await orderDeliveryRowView.ViewModel.Read();
                         await this._page.Navigation.PushAsync(orderDeliveryRowView);
@@ -354,9 +367,11 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
             catch (Exception exception)
             {
                 await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(App.ObmenoApp.ProductName, exception.Message, "Ok");
+                // A failing availability lookup is a failed check, with the error as its reason.
+                this.ValidationReason = exception.Message;
+                return false;
             }
-            // Reached both after a passed check and after an exception was shown, so a failing
-            // availability lookup counts as a valid row and the barcode is still booked.
+            // Reached only after a passed check.
             this.ValidationReason = string.Empty;
             return true;
         }
@@ -410,10 +425,9 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
                     // Reloads the affected row by the OrderRowGuid the server returned, because
                     // the package may land on a row other than the one picked locally.
                     ItemOrderDetailModel detail_updated = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid, orderGuid, response.OrderRowGuid);
-                    // Looks the row up in Details, the filtered view, so a row hidden by the
-                    // current filters yields null here and the following call throws into the
-                    // catch below.
-                    this.DetailAdded = this.Details.FirstOrDefault(d => d.OrderRowGuid == detail_updated.OrderRowGuid);
+                    // Looks the row up in _source, the unfiltered rows, so a row hidden by the
+                    // current filters is updated too (Details holds the same row objects).
+                    this.DetailAdded = this._source.FirstOrDefault(d => d.OrderRowGuid == detail_updated.OrderRowGuid);
                     this.DetailAdded.UpdateDeliveryQuantity(detail_updated);
                     return true;
                 }
