@@ -9,17 +9,17 @@ namespace Obmeno.DeliveryOrder.Services
     /// </summary>
     public class BarcodeScannerManager
     {
-        private IBarcodeScanner _barcodeManager;
+        private IBarcodeScanner _barcodeScanner;
 
         public event EventHandler BarcodeReceived;
 
-        public BarcodeScannerManager(IBarcodeScanner barcodeManager)
+        public BarcodeScannerManager(IBarcodeScanner barcodeScanner)
         {
-            _barcodeManager = barcodeManager;
+            _barcodeScanner = barcodeScanner;
 
             // The handler is a lambda and is never removed, so the wrapped scanner keeps this
             // manager alive for as long as the scanner lives.
-            _barcodeManager.BarcodeReceived += (sender, args) =>
+            _barcodeScanner.BarcodeReceived += (sender, args) =>
             {
                 // The original sender and args are passed through unchanged, so handlers see the
                 // scanner as sender, not this manager.
@@ -29,22 +29,22 @@ namespace Obmeno.DeliveryOrder.Services
 
         public void LoadReaders()
         {
-            _barcodeManager.LoadReaders();
+            _barcodeScanner.LoadReaders();
         }
 
         public System.Collections.Generic.IList<string> GetReaderNames()
         {
-            return _barcodeManager.GetReaderNames();
+            return _barcodeScanner.GetReaderNames();
         }
 
         public void OpenBarcodeReader()
         {
-            _barcodeManager.OpenBarcodeReader();
+            _barcodeScanner.OpenBarcodeReader();
         }
 
         public void CloseBarcodeReader(bool softOneShotScanStarted)
         {
-            _barcodeManager.CloseBarcodeReader(softOneShotScanStarted);
+            _barcodeScanner.CloseBarcodeReader(softOneShotScanStarted);
         }
     }
 }
