@@ -74,10 +74,10 @@ namespace Obmeno.Fwk.Business.Barcodes
 					value => new
 					{
 						value,
-						description = EnumerateHelper.GetDescription((Enum)value)
+						description = EnumerateHelper.GetDescription(value)
 					})
 					.Where(i => i.description.ToUpper().Equals(barcode.ToUpper()))
-					select i.value).Cast<ObmenoCommandType>().FirstOrDefault();
+					select i.value).FirstOrDefault();
 		}
 
 		public static ObmenoBarcodeType GetObmenoBarcodeType(string barcode)
