@@ -59,10 +59,10 @@ namespace Obmeno.Fwk.Business.Barcodes
 
 			// The other 19 characters must contain no lowercase letters; digits and symbols are
 			// unchanged by ToUpper and always pass.
-			var toLowerString = BarcodeString.Substring(1, 19);
+			var restString = BarcodeString.Substring(1, 19);
 			var toUpperString = BarcodeString.Substring(1, 19).ToUpper();
 
-			return toLowerString.Equals(toUpperString);
+			return restString.Equals(toUpperString);
 		}
 
 		public ObmenoCommandType GetCommand()
