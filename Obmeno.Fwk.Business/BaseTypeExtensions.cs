@@ -27,17 +27,17 @@ namespace Obmeno.Fwk.Business
         /// </summary>
         public static decimal ToWarehouseQuantity(this object value, int quantityNumberOfDecimal)
         {
-            if (decimal.TryParse(value.ToString(), out decimal d1))
+            if (decimal.TryParse(value.ToString(), out decimal quantity))
             {
                 // Above five decimals the value is first rounded to five, so the result never
                 // keeps more than five decimals. Example: 1.1234567 with 7 decimals gives 1.12346.
                 if (quantityNumberOfDecimal > 5)
                 {
-                    d1 = Math.Round(d1, 5);
+                    quantity = Math.Round(quantity, 5);
                 }
                 // Math.Round uses banker's rounding by default, so 2.125 with 2 decimals gives
                 // 2.12.
-                return Math.Round(d1, quantityNumberOfDecimal);
+                return Math.Round(quantity, quantityNumberOfDecimal);
             }
             return decimal.Zero;
         }
