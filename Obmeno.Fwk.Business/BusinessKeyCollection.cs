@@ -34,9 +34,9 @@ namespace Obmeno.Fwk.Business
         {
             foreach (var item in keys)
             {
-                string[] vv = item.Split('|');
-                string name = vv[0];
-                string val = vv[1];
+                string[] parts = item.Split('|');
+                string name = parts[0];
+                string val = parts[1];
                 BusinessKey key = new(name, val);
                 _list.Add(key);
             }

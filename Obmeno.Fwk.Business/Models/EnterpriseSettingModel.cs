@@ -9,10 +9,10 @@ namespace Obmeno.Fwk.Business.Models
     {
         public EnterpriseSettingModel(string item)
         {
-            string[] v = item.Split('|');
-            Key = v[0];
-            Value = v[1];
-            Type = v[2];
+            string[] parts = item.Split('|');
+            Key = parts[0];
+            Value = parts[1];
+            Type = parts[2];
             IsEmpty = false;
         }
 
