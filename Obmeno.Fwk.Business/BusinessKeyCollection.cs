@@ -277,22 +277,20 @@ namespace Obmeno.Fwk.Business
         /// </summary>
         public static BusinessKeyCollection Factory(string name, Guid value)
         {
-            BusinessKeyCollection k = new()
+            return new BusinessKeyCollection()
             {
                 { name, value }
             };
-            return k;
         }
 
         public static BusinessKeyCollection Factory(string name1, Guid value1, string name2, Guid value2)
         {
 
-            BusinessKeyCollection k = new()
+            return new BusinessKeyCollection()
             {
                 { name1, value1 },
                 { name2, value2 }
             };
-            return k;
         }
     }
 }
