@@ -50,22 +50,22 @@ namespace Obmeno.Fwk.Business.Models
                     return "-";
                 }
 
-                string[] s = GoodsOwnerDescription.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                if (s.Length == 0)
+                string[] words = GoodsOwnerDescription.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
                 {
                     return "-";
                 }
 
-                if (s.Length == 1)
+                if (words.Length == 1)
                 {
-                    if (s[0].Length < 2)
+                    if (words[0].Length < 2)
                     {
-                        return s[0].ToUpperInvariant();
+                        return words[0].ToUpperInvariant();
                     }
-                    return s[0].Substring(0, 2).ToUpperInvariant();
+                    return words[0].Substring(0, 2).ToUpperInvariant();
                 }
 
-                return s[0].Substring(0, 1).ToUpperInvariant() + s[1].Substring(0, 1).ToUpperInvariant();
+                return words[0].Substring(0, 1).ToUpperInvariant() + words[1].Substring(0, 1).ToUpperInvariant();
             }
         }
     }
