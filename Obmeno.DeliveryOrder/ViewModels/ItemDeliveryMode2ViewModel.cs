@@ -57,10 +57,10 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		public ICommand ParcelDecreaseCommand { get; }
 
 		public DetailInfoModel BarcodeInfo { get; private set; }
-		public CustomerOrderHeaderModel Header1 { get; private set; }
-		public CustomerOrderDetailModel Detail1 { get; private set; }
-		public ItemOrderHeaderModel Header2 { get; private set; }
-		public ItemOrderDetailModel Detail2 { get; private set; }
+		public CustomerOrderHeaderModel HeaderCustomer { get; private set; }
+		public CustomerOrderDetailModel DetailCustomer { get; private set; }
+		public ItemOrderHeaderModel HeaderItem { get; private set; }
+		public ItemOrderDetailModel DetailItem { get; private set; }
 
 		public ObmenoBarcode EntryBarcode { get; private set; }
 
@@ -74,27 +74,27 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		{
 			_viewMode = ViewModeType.ByCustomer;
 			IsInitializing = true;
-			Header1 = header;
-			Detail1 = detail;            
-			Customer = Header1.Customer;
-            Place = Header1.Place;
-            FullDocumentNumber = Header1.FullDocumentNumber;
-            Carrier1 = Header1.Carrier1;
-            ItemCode = Detail1.WarehouseItemCode;
-			ItemDescription = Detail1.WarehouseItemDescription;
-			UmCode = Detail1.UmCode;
+			HeaderCustomer = header;
+			DetailCustomer = detail;            
+			Customer = HeaderCustomer.Customer;
+            Place = HeaderCustomer.Place;
+            FullDocumentNumber = HeaderCustomer.FullDocumentNumber;
+            Carrier1 = HeaderCustomer.Carrier1;
+            ItemCode = DetailCustomer.WarehouseItemCode;
+			ItemDescription = DetailCustomer.WarehouseItemDescription;
+			UmCode = DetailCustomer.UmCode;
 			BarcodeItemDescription = "-";
 			BarcodeItemDescription = "-";
-			OrderQuantityDescription = Detail1.OrderQuantityFormatted;
-			OrderQuantitiesFormatted = Detail1.OrderQuantitiesFormatted;
-			DeliveryQuantityDescription = Detail1.DeliveryQuantityFormatted;
-			DeliveryQuantitiesFormatted = Detail1.DeliveryQuantitiesFormatted;
-			DeltaQuantityDescription = Detail1.DeltaQuantityFormatted;
-			DeltaQuantitiesFormatted = Detail1.DeltaQuantitiesFormatted;
-			DeliveryLevel = Detail1.DeliveryLevel;
-			DeliveryColor = Detail1.DeliveryColor;
-			DeliveryStatusColor = Detail1.DeliveryStatusColor;
-			OrderTraceabilityInfo = Detail1.TraceabilityInfo;
+			OrderQuantityDescription = DetailCustomer.OrderQuantityFormatted;
+			OrderQuantitiesFormatted = DetailCustomer.OrderQuantitiesFormatted;
+			DeliveryQuantityDescription = DetailCustomer.DeliveryQuantityFormatted;
+			DeliveryQuantitiesFormatted = DetailCustomer.DeliveryQuantitiesFormatted;
+			DeltaQuantityDescription = DetailCustomer.DeltaQuantityFormatted;
+			DeltaQuantitiesFormatted = DetailCustomer.DeltaQuantitiesFormatted;
+			DeliveryLevel = DetailCustomer.DeliveryLevel;
+			DeliveryColor = DetailCustomer.DeliveryColor;
+			DeliveryStatusColor = DetailCustomer.DeliveryStatusColor;
+			OrderTraceabilityInfo = DetailCustomer.TraceabilityInfo;
             StockQuantity = decimal.Zero;
             StockQuantityFormatted = "0";
             StockUmCode = "-";
@@ -114,27 +114,27 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		{
 			_viewMode = ViewModeType.ByItem;
 			IsInitializing = true;
-			Header2 = header;
-			Detail2 = detail;
-			Customer = Detail2.Customer;
-			Place = Detail2.Place;
-			FullDocumentNumber = Detail2.FullDocumentNumber;
-			Carrier1 = Detail2.Carrier1;
-			ItemCode = Header2.WarehouseItemCode;
-			ItemDescription = Header2.WarehouseItemDescription;
-			UmCode = Header2.UmCode;
+			HeaderItem = header;
+			DetailItem = detail;
+			Customer = DetailItem.Customer;
+			Place = DetailItem.Place;
+			FullDocumentNumber = DetailItem.FullDocumentNumber;
+			Carrier1 = DetailItem.Carrier1;
+			ItemCode = HeaderItem.WarehouseItemCode;
+			ItemDescription = HeaderItem.WarehouseItemDescription;
+			UmCode = HeaderItem.UmCode;
 			BarcodeItemDescription = "-";
 			BarcodeItemDescription = "-";
-			OrderQuantityDescription = Detail2.OrderQuantityFormatted;
-			OrderQuantitiesFormatted = Detail2.OrderQuantitiesFormatted;
-			DeliveryQuantityDescription = Detail2.DeliveryQuantityFormatted;
-			DeliveryQuantitiesFormatted = Detail2.DeliveryQuantitiesFormatted;
-			DeltaQuantityDescription = Detail2.DeltaQuantityFormatted;
-			DeltaQuantitiesFormatted = Detail2.DeltaQuantitiesFormatted;
-			DeliveryLevel = Detail2.DeliveryLevel;
-			DeliveryColor = Detail2.DeliveryColor;
-			DeliveryStatusColor = Detail2.DeliveryStatusColor;
-			OrderTraceabilityInfo = Detail2.TraceabilityInfo;
+			OrderQuantityDescription = DetailItem.OrderQuantityFormatted;
+			OrderQuantitiesFormatted = DetailItem.OrderQuantitiesFormatted;
+			DeliveryQuantityDescription = DetailItem.DeliveryQuantityFormatted;
+			DeliveryQuantitiesFormatted = DetailItem.DeliveryQuantitiesFormatted;
+			DeltaQuantityDescription = DetailItem.DeltaQuantityFormatted;
+			DeltaQuantitiesFormatted = DetailItem.DeltaQuantitiesFormatted;
+			DeliveryLevel = DetailItem.DeliveryLevel;
+			DeliveryColor = DetailItem.DeliveryColor;
+			DeliveryStatusColor = DetailItem.DeliveryStatusColor;
+			OrderTraceabilityInfo = DetailItem.TraceabilityInfo;
 			StockQuantity = decimal.Zero;
 			StockQuantityFormatted = "0";
 			StockUmCode = "-";
@@ -156,10 +156,10 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					case ViewModeType.ByCustomer:
 						// Loads the item's units of measure, used by the conversion checks. Before
 						// this finishes, Ums is empty and conversion stays disabled.
-						Ums = await App.CompanyService.GetUmsByItemAsync(Detail1.WarehouseItemCode);
+						Ums = await App.CompanyService.GetUmsByItemAsync(DetailCustomer.WarehouseItemCode);
 						break;
 					case ViewModeType.ByItem:
-						Ums = await App.CompanyService.GetUmsByItemAsync(Header2.WarehouseItemCode);
+						Ums = await App.CompanyService.GetUmsByItemAsync(HeaderItem.WarehouseItemCode);
 						break;
 				}
 			}
@@ -275,7 +275,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 				return false;
 			}
 
-			switch (Header1.CheckExistQuantityMode)
+			switch (HeaderCustomer.CheckExistQuantityMode)
 			{
 				case DetailCheckExistQuantityModeType.None:
 					ValidationReason = string.Empty;
@@ -328,7 +328,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 				ValidationReason = "Unità di misura non valida.";
 				return false;
 			}
-			switch (Header2.CheckExistQuantityMode)
+			switch (HeaderItem.CheckExistQuantityMode)
 			{
 				case DetailCheckExistQuantityModeType.None:
 					ValidationReason = string.Empty;
@@ -688,15 +688,15 @@ namespace Obmeno.DeliveryOrder.ViewModels
 				switch (_viewMode)
 				{
 					case ViewModeType.ByCustomer:
-						Guid deliveryGuid = Detail1.DeliveryGuid;
-						Guid orderGuid = Detail1.OrderGuid;
-						Guid orderRowGuid = Detail1.OrderRowGuid;
+						Guid deliveryGuid = DetailCustomer.DeliveryGuid;
+						Guid orderGuid = DetailCustomer.OrderGuid;
+						Guid orderRowGuid = DetailCustomer.OrderRowGuid;
 						string barcode = Barcode;
 						string um = UmCode;
 						decimal net = Net;
 						int pieces = Pieces;
 						int parcels = Parcels;
-						string calculateFieldName = Detail1.CalculateFieldName;
+						string calculateFieldName = DetailCustomer.CalculateFieldName;
 						// Pallets are always passed as zero from this screen.
 						decimal quantity = GetQuantity(calculateFieldName, net, pieces, parcels, 0);
 						if (!await IsValidRowByCustomer(barcode, quantity, um, net, pieces, parcels, 0))
@@ -704,7 +704,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 							// Blocking mode stops here. NotBlocking mode continues only when the user
 							// answers yes. A zero quantity stops here in every mode (barcode and
 							// unit are already required by AddRow_CanExecute).
-							switch (quantity > decimal.Zero ? Header1.CheckExistQuantityMode : DetailCheckExistQuantityModeType.Blocking)
+							switch (quantity > decimal.Zero ? HeaderCustomer.CheckExistQuantityMode : DetailCheckExistQuantityModeType.Blocking)
 							{
 								case DetailCheckExistQuantityModeType.None:
 									break;
@@ -729,17 +729,17 @@ namespace Obmeno.DeliveryOrder.ViewModels
 						// The order line is reloaded from the service so ordered, delivered and
 						// remaining amounts show the server totals instead of values computed
 						// locally.
-						Detail1 = await App.CompanyService.GetOrderDetailByCustomerAsync(deliveryGuid, orderGuid, orderRowGuid);
-						OrderQuantityDescription = Detail1.OrderQuantityFormatted;
-						OrderQuantitiesFormatted = Detail1.OrderQuantitiesFormatted;
-						DeliveryQuantityDescription = Detail1.DeliveryQuantityFormatted;
-						DeliveryQuantitiesFormatted = Detail1.DeliveryQuantitiesFormatted;
-						DeltaQuantityDescription = Detail1.DeltaQuantityFormatted;
-						DeltaQuantitiesFormatted = Detail1.DeltaQuantitiesFormatted;
-						DeliveryLevel = Detail1.DeliveryLevel;
-						DeliveryColor = Detail1.DeliveryColor;
-						DeliveryStatusColor = Detail1.DeliveryStatusColor;
-						OrderTraceabilityInfo = Detail1.TraceabilityInfo;
+						DetailCustomer = await App.CompanyService.GetOrderDetailByCustomerAsync(deliveryGuid, orderGuid, orderRowGuid);
+						OrderQuantityDescription = DetailCustomer.OrderQuantityFormatted;
+						OrderQuantitiesFormatted = DetailCustomer.OrderQuantitiesFormatted;
+						DeliveryQuantityDescription = DetailCustomer.DeliveryQuantityFormatted;
+						DeliveryQuantitiesFormatted = DetailCustomer.DeliveryQuantitiesFormatted;
+						DeltaQuantityDescription = DetailCustomer.DeltaQuantityFormatted;
+						DeltaQuantitiesFormatted = DetailCustomer.DeltaQuantitiesFormatted;
+						DeliveryLevel = DetailCustomer.DeliveryLevel;
+						DeliveryColor = DetailCustomer.DeliveryColor;
+						DeliveryStatusColor = DetailCustomer.DeliveryStatusColor;
+						OrderTraceabilityInfo = DetailCustomer.TraceabilityInfo;
 						Barcode = string.Empty;
 						BarcodeItemCode = "-";
 						BarcodeItemDescription = "-";
@@ -754,19 +754,19 @@ namespace Obmeno.DeliveryOrder.ViewModels
 						DeliveryStatusColor = Color.DarkRed;
                         break;
 					case ViewModeType.ByItem:
-						Guid deliveryGuid1 = Detail2.DeliveryGuid;
-						Guid orderGuid1 = Detail2.OrderGuid;
-						Guid orderRowGuid1 = Detail2.OrderRowGuid;
+						Guid deliveryGuid1 = DetailItem.DeliveryGuid;
+						Guid orderGuid1 = DetailItem.OrderGuid;
+						Guid orderRowGuid1 = DetailItem.OrderRowGuid;
 						string barcode1 = Barcode;
 						string um1 = UmCode;
 						decimal net1 = Net;
 						int pieces1 = Pieces;
 						int parcels1 = Parcels;
-						string calculateFieldName1 = Detail2.CalculateFieldName;
+						string calculateFieldName1 = DetailItem.CalculateFieldName;
 						decimal quantity1 = GetQuantity(calculateFieldName1, net1, pieces1, parcels1, 0);
 						if (!await IsValidRowByItem(barcode1, quantity1, um1, net1, pieces1, parcels1, 0))
 						{
-							switch (quantity1 > decimal.Zero ? Header2.CheckExistQuantityMode : DetailCheckExistQuantityModeType.Blocking)
+							switch (quantity1 > decimal.Zero ? HeaderItem.CheckExistQuantityMode : DetailCheckExistQuantityModeType.Blocking)
 							{
 								case DetailCheckExistQuantityModeType.None:
 									break;
@@ -786,17 +786,17 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
 						if (!await AddDeliveryOrderRowByQuantity(deliveryGuid1, orderGuid1, orderRowGuid1, barcode1, quantity1, um1, net1, pieces1, parcels1, 0))
 							return;
-						Detail2 = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid1, orderGuid1, orderRowGuid1);
-						OrderQuantityDescription = Detail2.OrderQuantityFormatted;
-						OrderQuantitiesFormatted = Detail2.OrderQuantitiesFormatted;
-						DeliveryQuantityDescription = Detail2.DeliveryQuantityFormatted;
-						DeliveryQuantitiesFormatted = Detail2.DeliveryQuantitiesFormatted;
-						DeltaQuantityDescription = Detail2.DeltaQuantityFormatted;
-						DeltaQuantitiesFormatted = Detail2.DeltaQuantitiesFormatted;
-						DeliveryLevel = Detail2.DeliveryLevel;
-						DeliveryColor = Detail2.DeliveryColor;
-						DeliveryStatusColor = Detail2.DeliveryStatusColor;
-						OrderTraceabilityInfo = Detail2.TraceabilityInfo;
+						DetailItem = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid1, orderGuid1, orderRowGuid1);
+						OrderQuantityDescription = DetailItem.OrderQuantityFormatted;
+						OrderQuantitiesFormatted = DetailItem.OrderQuantitiesFormatted;
+						DeliveryQuantityDescription = DetailItem.DeliveryQuantityFormatted;
+						DeliveryQuantitiesFormatted = DetailItem.DeliveryQuantitiesFormatted;
+						DeltaQuantityDescription = DetailItem.DeltaQuantityFormatted;
+						DeltaQuantitiesFormatted = DetailItem.DeltaQuantitiesFormatted;
+						DeliveryLevel = DetailItem.DeliveryLevel;
+						DeliveryColor = DetailItem.DeliveryColor;
+						DeliveryStatusColor = DetailItem.DeliveryStatusColor;
+						OrderTraceabilityInfo = DetailItem.TraceabilityInfo;
 						Barcode = string.Empty;
 						BarcodeItemCode = "-";
 						BarcodeItemDescription = "-";
