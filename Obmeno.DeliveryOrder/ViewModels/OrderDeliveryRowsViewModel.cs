@@ -40,22 +40,22 @@ namespace Obmeno.DeliveryOrder.ViewModels
         /// <summary>
         /// Puntatore alla testata dell'ordine "by Customer".
         /// </summary>
-        private CustomerOrderHeaderModel _header1;
+        private CustomerOrderHeaderModel _headerCustomer;
 
         /// <summary>
         /// Puntatore alla riga dell'ordine "by Customer".
         /// </summary>
-        private CustomerOrderDetailModel _detail1;
+        private CustomerOrderDetailModel _detailCustomer;
 
         /// <summary>
         /// Puntatore alla testata dell'ordine "by Item".
         /// </summary>
-        private ItemOrderHeaderModel _header2;
+        private ItemOrderHeaderModel _headerItem;
 
         /// <summary>
         /// Puntatore alla riga dell'ordine "by Item".
         /// </summary>
-        private ItemOrderDetailModel _detail2;
+        private ItemOrderDetailModel _detailItem;
 
         #endregion
 
@@ -254,11 +254,11 @@ namespace Obmeno.DeliveryOrder.ViewModels
         /// <param name="detail">Riga ordine di vendita.</param>
         public void Initialize(CustomerOrderHeaderModel header, CustomerOrderDetailModel detail)
         {
-            // Only the "by Customer" pair is set here; _header2 and _detail2 are left untouched.
+            // Only the "by Customer" pair is set here; _headerItem and _detailItem are left untouched.
             // Read picks the branch from _viewMode, so Initialize must run before Read.
             _viewMode = ViewModeType.ByCustomer;
-            _header1 = header;
-            _detail1 = detail;
+            _headerCustomer = header;
+            _detailCustomer = detail;
         }
 
         /// <summary>
@@ -271,8 +271,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
             // In this mode the item data comes from the header, and the delivery keys come from
             // the detail.
             _viewMode = ViewModeType.ByItem;
-            _header2 = header;
-            _detail2 = detail;
+            _headerItem = header;
+            _detailItem = detail;
         }
 
         #endregion
@@ -293,25 +293,25 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 {
                     case ViewModeType.ByCustomer:
                         {
-                            WarehouseItemCode = _detail1.WarehouseItemCode;
-                            WarehouseItemDescription = _detail1.WarehouseItemDescription;
-                            UmCode = _detail1.UmCode;
+                            WarehouseItemCode = _detailCustomer.WarehouseItemCode;
+                            WarehouseItemDescription = _detailCustomer.WarehouseItemDescription;
+                            UmCode = _detailCustomer.UmCode;
 
                             // The three identifiers select the rows delivered for a single order
                             // line.
-                            _source = await App.CompanyService.GetDeliveredRowsAsync(_detail1.DeliveryGuid, _detail1.OrderGuid, _detail1.OrderRowGuid);
+                            _source = await App.CompanyService.GetDeliveredRowsAsync(_detailCustomer.DeliveryGuid, _detailCustomer.OrderGuid, _detailCustomer.OrderRowGuid);
                         }
                         break;
 
                     case ViewModeType.ByItem:
                         {
                             // In "by Item" mode the item code, description and unit of measure are
-                            // read from _header2, not from the detail row.
-                            WarehouseItemCode = _header2.WarehouseItemCode;
-                            WarehouseItemDescription = _header2.WarehouseItemDescription;
-                            UmCode = _header2.UmCode;
+                            // read from _headerItem, not from the detail row.
+                            WarehouseItemCode = _headerItem.WarehouseItemCode;
+                            WarehouseItemDescription = _headerItem.WarehouseItemDescription;
+                            UmCode = _headerItem.UmCode;
 
-                            _source = await App.CompanyService.GetDeliveredRowsAsync(_detail2.DeliveryGuid, _detail2.OrderGuid, _detail2.OrderRowGuid);
+                            _source = await App.CompanyService.GetDeliveredRowsAsync(_detailItem.DeliveryGuid, _detailItem.OrderGuid, _detailItem.OrderRowGuid);
                         }
                         break;
                 }
@@ -357,21 +357,21 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 {
                     case ViewModeType.ByCustomer:
                         {
-                            WarehouseItemCode = _detail1.WarehouseItemCode;
-                            WarehouseItemDescription = _detail1.WarehouseItemDescription;
-                            UmCode = _detail1.UmCode;
+                            WarehouseItemCode = _detailCustomer.WarehouseItemCode;
+                            WarehouseItemDescription = _detailCustomer.WarehouseItemDescription;
+                            UmCode = _detailCustomer.UmCode;
 
-                            _source = await App.CompanyService.GetDeliveredRowsAsync(_detail1.DeliveryGuid, _detail1.OrderGuid, _detail1.OrderRowGuid);
+                            _source = await App.CompanyService.GetDeliveredRowsAsync(_detailCustomer.DeliveryGuid, _detailCustomer.OrderGuid, _detailCustomer.OrderRowGuid);
                         }
                         break;
 
                     case ViewModeType.ByItem:
                         {
-                            WarehouseItemCode = _header2.WarehouseItemCode;
-                            WarehouseItemDescription = _header2.WarehouseItemDescription;
-                            UmCode = _header2.UmCode;
+                            WarehouseItemCode = _headerItem.WarehouseItemCode;
+                            WarehouseItemDescription = _headerItem.WarehouseItemDescription;
+                            UmCode = _headerItem.UmCode;
 
-                            _source = await App.CompanyService.GetDeliveredRowsAsync(_detail2.DeliveryGuid, _detail2.OrderGuid, _detail2.OrderRowGuid);
+                            _source = await App.CompanyService.GetDeliveredRowsAsync(_detailItem.DeliveryGuid, _detailItem.OrderGuid, _detailItem.OrderRowGuid);
                         }
                         break;
                 }
