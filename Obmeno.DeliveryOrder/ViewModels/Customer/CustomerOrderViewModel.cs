@@ -283,10 +283,10 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                     case DetailCheckExistQuantityModeType.Blocking:
                         {
                             // Verifica se la quantità disponibile per il codice a barre è sufficiente.
-                            var hasRow = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
+                            var stockInfo = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
                             // Blocking mode: an insufficient quantity rejects the row, and
                             // ProcessBarcode shows the reason with a single Ok.
-                            if (!hasRow.IsAvailableQuantity())
+                            if (!stockInfo.IsAvailableQuantity())
                             {
                                 this.ValidationReason = "Quantità disponibile non sufficiente.";
                                 return false;
@@ -298,10 +298,10 @@ namespace Obmeno.DeliveryOrder.ViewModels.Customer
                     case DetailCheckExistQuantityModeType.NotBlocking:
                         {
                             // Verifica se la quantità disponibile per il codice a barre è sufficiente.
-                            var hasRow = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
+                            var stockInfo = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode.BarcodeString);
                             // Non-blocking mode returns false with a question as the reason, so
                             // ProcessBarcode can ask Si/No and go on if confirmed.
-                            if (!hasRow.IsAvailableQuantity())
+                            if (!stockInfo.IsAvailableQuantity())
                             {
                                 this.ValidationReason = "Quantità disponibile non sufficiente. Vuoi proseguire?";
                                 return false;
