@@ -281,8 +281,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					ValidationReason = string.Empty;
 					break;
 				case DetailCheckExistQuantityModeType.Blocking:
-					var data = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
-					if (!data.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
+					var stockInfo = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
+					if (!stockInfo.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
 					{
 						ValidationReason = "Quantità disponibile non sufficiente.";
 						return false;
@@ -290,8 +290,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
 					break;
 				case DetailCheckExistQuantityModeType.NotBlocking:
-					var data1 = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
-					if (!data1.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
+					stockInfo = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
+					if (!stockInfo.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
 					{
 						ValidationReason = "Quantità disponibile non sufficiente. Vuoi proseguire?";
 						return false;
@@ -334,8 +334,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					ValidationReason = string.Empty;
 					break;
 				case DetailCheckExistQuantityModeType.Blocking:
-					var data = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
-					if (!data.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
+					var stockInfo = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
+					if (!stockInfo.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
 					{
 						ValidationReason = "Quantità disponibile non sufficiente.";
 						return false;
@@ -343,8 +343,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
 					break;
 				case DetailCheckExistQuantityModeType.NotBlocking:
-					var data1 = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
-					if (!data1.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
+					stockInfo = await App.CompanyService.GetAvailableQuantityDeliveryByBarcode(barcode);
+					if (!stockInfo.IsAvailableQuantity(goodsQuantity, umCode, net, pieces, parcels, pallets))
 					{
 						ValidationReason = "Quantità disponibile non sufficiente. Vuoi proseguire?";
 						return false;
