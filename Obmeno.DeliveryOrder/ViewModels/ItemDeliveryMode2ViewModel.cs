@@ -393,26 +393,26 @@ namespace Obmeno.DeliveryOrder.ViewModels
 
 		private string GetAverageWeightModeDescription()
 		{
-			string str;
+			string description;
 			switch (AverageWeightMode)
 			{
 				case AverageWeightModeType.Nothing:
-					str = " no | 0,00";
+					description = " no | 0,00";
 					break;
 				case AverageWeightModeType.ByPieces:
-					str = $" per pezzo | {AverageNet:N2}";
+					description = $" per pezzo | {AverageNet:N2}";
 					break;
 				case AverageWeightModeType.ByParcel:
-					str = $" per collo | {AverageNet:N2}";
+					description = $" per collo | {AverageNet:N2}";
 					break;
 				case AverageWeightModeType.ByPallets:
-					str = $" per pallet| {AverageNet:N2}";
+					description = $" per pallet| {AverageNet:N2}";
 					break;
 				default:
-					str = " no | 0,00";
+					description = " no | 0,00";
 					break;
 			}
-			return str;
+			return description;
 		}
 
 		/// <summary>
