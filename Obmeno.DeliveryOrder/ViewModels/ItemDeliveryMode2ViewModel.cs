@@ -455,8 +455,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		{
 			WarehouseItemUmModel warehouseItemUmModel;
 			GoodsQuantity quantityByConversions;
-			AverageWeightModeType averageWeightMode = AverageWeightMode;
-			switch (averageWeightMode)
+			switch (AverageWeightMode)
 			{
 				case AverageWeightModeType.Nothing:
 					// Conversion needs non-default units computing pieces and parcels plus the
@@ -503,8 +502,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		{
 			WarehouseItemUmModel warehouseItemUmModel;
 			GoodsQuantity quantityByConversions;
-			AverageWeightModeType averageWeightMode = AverageWeightMode;
-			switch (averageWeightMode)
+			switch (AverageWeightMode)
 			{
 				case AverageWeightModeType.Nothing:
 					IsConversionEnabled = Ums.Any<WarehouseItemUmModel>((u => {
@@ -554,8 +552,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
 		{
 			WarehouseItemUmModel warehouseItemUmModel;
 			GoodsQuantity quantityByConversions;
-			AverageWeightModeType averageWeightMode = AverageWeightMode;
-			switch (averageWeightMode)
+			switch (AverageWeightMode)
 			{
 				case AverageWeightModeType.Nothing:
 					IsConversionEnabled = Ums.Any<WarehouseItemUmModel>((u => {
