@@ -461,28 +461,28 @@ namespace Obmeno.DeliveryOrder.ViewModels
 					// Conversion needs non-default units computing pieces and parcels plus the
 					// default unit computing net. If any is missing, IsConversionEnabled is
 					// cleared and the other fields keep whatever the user typed.
-					IsConversionEnabled = Ums.Any<WarehouseItemUmModel>((u => {
+					IsConversionEnabled = Ums.Any(u => {
 						if (u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_pezzi");
-					})) && Ums.Any<WarehouseItemUmModel>((u => {
+					}) && Ums.Any(u => {
 						if (u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_colli");
-					})) && Ums.Any<WarehouseItemUmModel>((u => {
+					}) && Ums.Any(u => {
 						if (!u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_netto");
-					}));
+					});
 					if (!IsConversionEnabled)
 						return;
 					// First cannot throw here because the Any check above already proved such a
 					// unit exists.
-					warehouseItemUmModel = Ums.First<WarehouseItemUmModel>((u => {
+					warehouseItemUmModel = Ums.First(u => {
 						if (!u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_netto");
-					}));
+					});
 					quantityByConversions = await GetQuantityByConversions(ItemCode, warehouseItemUmModel.UmCode, Net);
 					Pieces = quantityByConversions.Pieces;
 					Parcels = quantityByConversions.Parcels;
@@ -505,26 +505,26 @@ namespace Obmeno.DeliveryOrder.ViewModels
 			switch (AverageWeightMode)
 			{
 				case AverageWeightModeType.Nothing:
-					IsConversionEnabled = Ums.Any<WarehouseItemUmModel>((u => {
+					IsConversionEnabled = Ums.Any(u => {
 						if (u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_netto");
-					})) && Ums.Any<WarehouseItemUmModel>((u => {
+					}) && Ums.Any(u => {
 						if (u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_colli");
-					})) && Ums.Any<WarehouseItemUmModel>((u => {
+					}) && Ums.Any(u => {
 						if (!u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_pezzi");
-					}));
+					});
 					if (!IsConversionEnabled)
 						return;
-					warehouseItemUmModel = Ums.First<WarehouseItemUmModel>((u => {
+					warehouseItemUmModel = Ums.First(u => {
 						if (!u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_pezzi");
-					}));
+					});
 					quantityByConversions = await GetQuantityByConversions(ItemCode, warehouseItemUmModel.UmCode, Pieces);
 					Parcels = quantityByConversions.Parcels;
 					Net = quantityByConversions.Net;
@@ -555,26 +555,26 @@ namespace Obmeno.DeliveryOrder.ViewModels
 			switch (AverageWeightMode)
 			{
 				case AverageWeightModeType.Nothing:
-					IsConversionEnabled = Ums.Any<WarehouseItemUmModel>((u => {
+					IsConversionEnabled = Ums.Any(u => {
 						if (u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_netto");
-					})) && Ums.Any<WarehouseItemUmModel>((u => {
+					}) && Ums.Any(u => {
 						if (u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_pezzi");
-					})) && Ums.Any<WarehouseItemUmModel>((u => {
+					}) && Ums.Any(u => {
 						if (!u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_colli");
-					}));
+					});
 					if (!IsConversionEnabled)
 						return;
-					warehouseItemUmModel = Ums.First<WarehouseItemUmModel>((u => {
+					warehouseItemUmModel = Ums.First(u => {
 						if (!u.IsDefault)
 							return false;
 						return u.CalculateField.Equals("qta_colli");
-					}));
+					});
 					quantityByConversions = await GetQuantityByConversions(ItemCode, warehouseItemUmModel.UmCode, Parcels);
 					Pieces = quantityByConversions.Pieces;
 					Net = quantityByConversions.Net;
