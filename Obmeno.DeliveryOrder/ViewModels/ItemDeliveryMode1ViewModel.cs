@@ -374,8 +374,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 var deliveryGuid = HeaderCustomer.DeliveryGuid;
                 var orderGuid = HeaderCustomer.OrderGuid;
                 var rowGuid = DetailCustomer.OrderRowGuid;
-                var rt = await App.CompanyService.TryDeliveryBarcode(deliveryGuid, orderGuid, barcode.BarcodeString);
-                if (rt.RowAdded)
+                var response = await App.CompanyService.TryDeliveryBarcode(deliveryGuid, orderGuid, barcode.BarcodeString);
+                if (response.RowAdded)
                 {
                     // The row is fetched again instead of being updated locally, so the formatted
                     // quantities, level and colours reflect what the service now holds.
@@ -418,8 +418,8 @@ namespace Obmeno.DeliveryOrder.ViewModels
                 var deliveryGuid = DetailItem.DeliveryGuid;
                 var orderGuid = DetailItem.OrderGuid;
                 var rowGuid = DetailItem.OrderRowGuid;
-                var rt = await App.CompanyService.TryDeliveryBarcode(deliveryGuid, orderGuid, barcode.BarcodeString);
-                if (rt.RowAdded)
+                var response = await App.CompanyService.TryDeliveryBarcode(deliveryGuid, orderGuid, barcode.BarcodeString);
+                if (response.RowAdded)
                 {
                     DetailItem = await App.CompanyService.GetOrderDetailByItemAsync(deliveryGuid, orderGuid, rowGuid);
                     // The item code and description come from HeaderItem because the reloaded
