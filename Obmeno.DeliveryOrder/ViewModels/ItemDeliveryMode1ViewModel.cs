@@ -514,8 +514,7 @@ namespace Obmeno.DeliveryOrder.ViewModels
             get
             {
                 // A new ImageSource is built on every read of this property.
-                var imgBtn = ImageSource.FromFile("barcode.png");
-                return (imgBtn);
+                return ImageSource.FromFile("barcode.png");
             }
         }
     }
