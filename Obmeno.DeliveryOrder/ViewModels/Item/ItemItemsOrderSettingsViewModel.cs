@@ -132,9 +132,9 @@ namespace Obmeno.DeliveryOrder.ViewModels.Item
 
 				// The sort mode comes from the passed parameter, matched by its enum description.
 				// The other selections come from stored settings.
-				string val = EnumerateHelper.GetDescription(userFilterParams.SortingMode);
+				string sortingCode = EnumerateHelper.GetDescription(userFilterParams.SortingMode);
 
-				this.ItemSortingMode = this.ItemSortingModes.FirstOrDefault(s => s.Code.Equals(val));
+				this.ItemSortingMode = this.ItemSortingModes.FirstOrDefault(s => s.Code.Equals(sortingCode));
 
 				this.OrderRowsFilterModes = await App.CompanyService.GetSystemIndicatorsAsync("ind_tipovisual_ordimp");
 
